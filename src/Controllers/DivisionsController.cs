@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Web.Http;
+using System.Web.Http.OData;
+using System.Web.Http.OData.Extensions;
+using EvviLin.Models;
+using System.Web.UI;
+using System.IO;
+using Rotativa;
+
+namespace EvviLin.Controllers {
+    public class DivisionsController : BaseController {
+        // GET: api/Divisions
+        public IEnumerable<EQPDIVM> GetAll(int companyId) {
+            try {
+                db = new EvreVia();
+                return db.EQPDIVMs.Where(i => i.DMSTAT == "").OrderBy(i => i.DMNAME).AsEnumerable();
+            }
+            catch (Exception e) {
+                StreamWriter sr = new StreamWriter("c:\\temp\\logs\\error.txt", true);
+                sr.WriteLine(DateTime.Now.ToString() + ": " + e.ToString());
+                sr.Close();
+                sr.Dispose();
+                return null;
+            }
+
+        }
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

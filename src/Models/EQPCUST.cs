@@ -1,0 +1,121 @@
+using System;
+
+namespace EvviLin.Models
+{
+    /// <summary>
+    /// Customer master; CUSTOMERID is an int key apart from the decimal CUCUST and CUCNTC pair.
+    /// </summary>
+    public class EQPCUST
+    {
+        public string CUSTFG { get; set; }
+        public int CUSTOMERID { get; set; }
+        public decimal CUCUST { get; set; }
+        public decimal CUCNTC { get; set; }
+        public decimal CURCON { get; set; }
+        public decimal CURBCN { get; set; }
+        public string CUSRCH { get; set; }
+        public string CUCSRH { get; set; }
+        public string CUTITL { get; set; }
+        public string CUNAME { get; set; }
+        public string CUFNAM { get; set; }
+        public string CULNAM { get; set; }
+        public string CUMI { get; set; }
+        /// <summary>
+        /// The CUP address fields and the CUM address fields are two separate address sets.
+        /// </summary>
+        public string CUPAD1 { get; set; }
+        public string CUPAD2 { get; set; }
+        public string CUPCTY { get; set; }
+        public string CUPSTA { get; set; }
+        public string CUPZIP { get; set; }
+        public string CUPCNY { get; set; }
+        public string CUMAD1 { get; set; }
+        public string CUMAD2 { get; set; }
+        public string CUMCTY { get; set; }
+        public string CUMSTA { get; set; }
+        public string CUMZIP { get; set; }
+        public string CUMCNY { get; set; }
+        /// <summary>
+        /// Phone-type numbers are decimal, so leading zeros are lost.
+        /// </summary>
+        public decimal CUPHN_ { get; set; }
+        public decimal CUFAX_ { get; set; }
+        public decimal CUOPH_ { get; set; }
+        public decimal CUPGR_ { get; set; }
+        public decimal CUCELL { get; set; }
+        public string CUEMAL { get; set; }
+        public string CUEMNT { get; set; }
+        public string CUINTA { get; set; }
+        public string CUSALU { get; set; }
+        public string CUSTAT { get; set; }
+        public string CUWLMT { get; set; }
+        public string CUIORG { get; set; }
+        public string CUHUCN { get; set; }
+        public string CUMFLG { get; set; }
+        public decimal CUYRST { get; set; }
+        public string CUCLAS { get; set; }
+        public string CUPBID { get; set; }
+        public string CUREGN { get; set; }
+        /// <summary>
+        /// Non-nullable DateTime, so a missing date reads as DateTime.MinValue.
+        /// </summary>
+        public DateTime CUBDAT { get; set; }
+        public DateTime CUADAT { get; set; }
+        public string CUCHLD { get; set; }
+        public string CUSNAM { get; set; }
+        public string CUHOBB { get; set; }
+        public DateTime CULSAD { get; set; }
+        public DateTime CULSBD { get; set; }
+        public DateTime CULSSD { get; set; }
+        /// <summary>
+        /// The DB and DS groups each split by TR, TL, PN and MS, with TT fields beside them.
+        /// </summary>
+        public decimal CUTRDB { get; set; }
+        public decimal CUTLDB { get; set; }
+        public decimal CUPNDB { get; set; }
+        public decimal CUMSDB { get; set; }
+        public decimal CUTTDB { get; set; }
+        public decimal CUTRDS { get; set; }
+        public decimal CUTLDS { get; set; }
+        public decimal CUPNDS { get; set; }
+        public decimal CUMSDS { get; set; }
+        public decimal CUTTDS { get; set; }
+        public string CULCTA { get; set; }
+        public string CULSTA { get; set; }
+        public string CULCTB { get; set; }
+        public string CULSTB { get; set; }
+        public string CULCTS { get; set; }
+        public string CULSTS { get; set; }
+        public string CUSLSM { get; set; }
+        public string CURSAL { get; set; }
+        public string CUICNO { get; set; }
+        public decimal CUMFDT { get; set; }
+        public string CUDLRF { get; set; }
+        public string CUDLRN { get; set; }
+        public string CUPHBD { get; set; }
+        public string CUOTRF { get; set; }
+        public string CUFIDS { get; set; }
+        public string CUDLNM { get; set; }
+        public decimal CUCRSC { get; set; }
+        public DateTime CUCRSD { get; set; }
+        public string CUWUID { get; set; }
+        public string CUWUPW { get; set; }
+        public decimal CUPRMBD { get; set; }
+        public string CUEXF1 { get; set; }
+        public string CUEXF2 { get; set; }
+        public string CUEXA1 { get; set; }
+        public string CUEXA2 { get; set; }
+        public string CUREPLCK { get; set; }
+        public string CUUSER { get; set; }
+        public DateTime CUCRTD { get; set; }
+        /// <summary>
+        /// CUDSTP and CUTSTP pair a DateTime with a TimeSpan, while CUCRTD and CUCRTT pair the
+        /// creation date with its time.
+        /// </summary>
+        public DateTime CUDSTP { get; set; }
+        public TimeSpan CUCRTT { get; set; }
+        public TimeSpan CUTSTP { get; set; }
+        public decimal CULSTCM { get; set; }
+        public string CUOMNISRCH { get; set; }
+    }
+}
