@@ -5,7 +5,7 @@ namespace EvviLin.Controllers
     using System.Web.Http;
     using System;
     using System.Linq;
-    using System.Linq.Dynamic;
+    using System.Linq.Dynamic.Core;
     using System.Net.Http;
     using System.Net;
 

@@ -10,6 +10,7 @@ namespace EvviLin.Controllers
     public class BaseController : ApiController
     {
         protected EvreVia jq;
+        protected EvreVia db;
 
 
 

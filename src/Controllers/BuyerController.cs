@@ -4,7 +4,6 @@ using System.Web.Http;
 using System.Net.Http;
 using System.Net;
 using EvviLin.Models;
-using Elmah;
 using System.Data.OleDb;
 using System.Data;
 using System;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Security;
-using System.Web.Http.Cors;
 using System.Web.Http.Description;
 using EvviLin.Models;
 

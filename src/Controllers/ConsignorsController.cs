@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Security;
-using System.Web.Http.Cors;
 using System.Web.Http.Description;
 using EvviLin.Models;
 

@@ -1,4 +1,3 @@
-using Elmah;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -6,7 +5,7 @@ using System.Configuration;
 using System.Data.Entity.Core.Objects;
 using System.IO;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Linq.Expressions;
 using System.Net;
 using System.Net.Http;
@@ -1394,7 +1393,7 @@ namespace EvviLin.Controllers
         public HttpResponseMessage InfoReport(int CompanyId, int EquipmentId)
         {
 
-            var instanceReport = new Equipment(CompanyId, EquipmentId);
+            var instanceReport = new Reports.Equipment(CompanyId, EquipmentId);
 
             var reportProcessor = new Telerik.Reporting.Processing.ReportProcessor();
             var result = reportProcessor.RenderReport("PDF", instanceReport, null);

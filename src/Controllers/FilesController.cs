@@ -25,7 +25,7 @@ namespace EvviLin.Controllers
             return UploadFile.UploadFiles(companyId, classId, equipmentId, false);
         }
 
-        public Task<HttpResponseMessage> Test([FromBody] int classId ,[FromBody] int equipmentId)
+        public Task<HttpResponseMessage> Test([FromUri] int classId ,[FromUri] int equipmentId)
         {
             HttpRequestMessage req = Request;
             string rootPath = HttpContext.Current.Server.MapPath("~/UploadFiles");
@@ -33,7 +33,7 @@ namespace EvviLin.Controllers
             var task = req.Content.ReadAsMultipartAsync(provider).
                 ContinueWith<HttpResponseMessage>(o =>
                 {
-                    string file1 = provider.BodyPartFileNames.First().Value;
+                    string file1 = Path.GetFileName(provider.FileData.First().LocalFileName);
                     UploadFile file = new UploadFile();
                     file.ClassId = classId;
                     file.EquipmentId = equipmentId;

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
-using System.Web.Http.OData;
-using System.Web.Http.OData.Extensions;
 using EvviLin.Models;
 using System.Web.UI;
 

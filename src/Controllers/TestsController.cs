@@ -1,4 +1,3 @@
-using Elmah;
 using System;
 using System.Web.Http;
 
