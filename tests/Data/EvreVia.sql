@@ -1,0 +1,2 @@
+INSERT INTO ROLE (ROLEID, DESCRIPTION, ACTIVE) VALUES (2, 'Sales', 'Y'), (3, 'Admin', 'Y');
+INSERT INTO USER (USERID, USERNAME, ROLEID) VALUES (1, 'jdoe', 3), (2, 'asmith', 2);
