@@ -39,6 +39,7 @@ namespace EvviLin.Controllers
             {
                 IEnumerable<QUEUE_EQUIPMENTFIELD> qeflds = jq.QUEUE_EQUIPMENTFIELD
                                                     .Where(i => queueId.Contains(i.QUEUEID))
+                                                    .AsEnumerable()
                                                     .GroupBy(x => x.EQUIPMENTFIELD)
                                                     .Select(y => y.FirstOrDefault())
                                                     .OrderBy(i => i.ORDERBY);

@@ -38,7 +38,7 @@ namespace EvviLin.Controllers
                 jq = new EvreVia();
                 DateTime goback = DateTime.Today.AddDays(-14);
                 //[0]Job# | [1]Sale Date | [2]Location | [3]Job Status
-                return jq.EQPSALEs.Where(i => i.SASLDT > goback && i.SASTFG == "").Select(i => new Tuple<decimal, string, decimal>(i.SASAL_, i.SACITY, i.SADATE)).OrderBy(i => i.Item1).AsEnumerable();
+                return jq.EQPSALEs.Where(i => i.SASLDT > goback && i.SASTFG == "").AsEnumerable().Select(i => new Tuple<decimal, string, decimal>(i.SASAL_, i.SACITY, i.SADATE)).OrderBy(i => i.Item1);
             }
             catch (Exception ex)
             {
