@@ -27,7 +27,8 @@ public sealed class SiteFixture : IDisposable
                 Sqlite(file, File.ReadAllText(Path.Combine(Site, "App_Data", db + ".sql")) +
                              File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", db + ".sql")));
             }
-            File.WriteAllText(Path.Combine(Site, "App_Data", "accounts.txt"), "asmith:dirpass\n");
+            File.WriteAllText(Path.Combine(Site, "App_Data", "accounts.txt"), "asmith:dirpass\nghost:ghostpass\n");
+            WriteSetting("SearchLimit", "2");
             int port = FreePort(), fcgi = FreePort();
             var psi = new ProcessStartInfo(Path.Combine(Repo, "start.sh")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.Environment["SITE"] = Site; psi.Environment["NO_BUILD"] = "1";
@@ -83,6 +84,23 @@ public sealed class SiteFixture : IDisposable
 
     public string Db(string name, string sql) => Sqlite(Path.Combine(Site, "App_Data", name + ".db"), sql);
 
+    /// Changes an appSetting of the served site's Web.config and waits for the site to restart.
+    public void SetSetting(string key, string value)
+    {
+        WriteSetting(key, value);
+        Thread.Sleep(3000);
+        for (var deadline = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < deadline; Thread.Sleep(500))
+            try { if (Client.GetAsync("api/values/get").Result.IsSuccessStatusCode) return; } catch { }
+    }
+
+    void WriteSetting(string key, string value)
+    {
+        var file = Path.Combine(Site, "Web.config");
+        var config = System.Xml.Linq.XDocument.Load(file);
+        config.Descendants("add").Single(e => (string)e.Attribute("key") == key).SetAttributeValue("value", value);
+        config.Save(file);
+    }
+
     public void Dispose()
     {
         Client?.Dispose();
@@ -120,4 +138,10 @@ public abstract class SiteTest
     }
 
     protected JsonElement Get(string url) => Json(HttpMethod.Get, url);
+
+    protected static int[] Ints(JsonElement rows, string name) => rows.EnumerateArray().Select(r => (int)r.GetProperty(name).GetDecimal()).ToArray();
+
+    protected static string[] Strings(JsonElement rows, string name) => rows.EnumerateArray().Select(r => r.GetProperty(name).GetString()).ToArray();
+
+    protected HttpStatusCode Status(string url, string user = "jdoe:secret") => Send(HttpMethod.Get, url, user: user).StatusCode;
 }
