@@ -13,7 +13,8 @@ for db in EvreVia Central; do
   [ -f "$SITE/App_Data/$db.db" ] || sqlite3 "$SITE/App_Data/$db.db" < "$SITE/App_Data/$db.sql"
 done
 # the UploadFolder setting, and ~/UploadFiles where Files/Test receives multipart uploads
-mkdir -p /tmp/evvilin/uploadfiles "$SITE/UploadFiles" "$RUN"
+UPLOADS=$(sed -n 's/.*key="UploadFolder" value="\([^"]*\)".*/\1/p' "$SITE/Web.config")
+mkdir -p "$UPLOADS" "$SITE/UploadFiles" "$RUN"
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
 pid $RUN/nginx.pid;

@@ -12,6 +12,7 @@ public sealed class SiteFixture : IDisposable
 {
     static readonly string Repo = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
     public readonly string Site = Path.Combine(Path.GetTempPath(), "evvilin-test-" + Guid.NewGuid().ToString("N"));
+    public string UploadFolder => Path.Combine(Site, "uploadfiles");
     readonly Process proc;
     public HttpClient Client { get; }
 
@@ -29,6 +30,7 @@ public sealed class SiteFixture : IDisposable
             }
             File.WriteAllText(Path.Combine(Site, "App_Data", "accounts.txt"), "asmith:dirpass\nghost:ghostpass\n");
             WriteSetting("SearchLimit", "2");
+            WriteSetting("UploadFolder", UploadFolder);
             int port = FreePort(), fcgi = FreePort();
             var psi = new ProcessStartInfo(Path.Combine(Repo, "start.sh")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.Environment["SITE"] = Site; psi.Environment["NO_BUILD"] = "1";
@@ -36,7 +38,7 @@ public sealed class SiteFixture : IDisposable
             proc = Process.Start(psi);
             proc.OutputDataReceived += (_, __) => { }; proc.ErrorDataReceived += (_, __) => { };
             proc.BeginOutputReadLine(); proc.BeginErrorReadLine();
-            Client = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/"), Timeout = TimeSpan.FromMinutes(3) };
+            Client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri($"http://127.0.0.1:{port}/"), Timeout = TimeSpan.FromMinutes(3) };
             var deadline = DateTime.UtcNow.AddSeconds(120);
             string last = null;
             while (true)

@@ -81,7 +81,7 @@ namespace EvviLin.Controllers
                 
                 ImageHelper.SaveThumbnail(filename, filename.Replace(".jpg", "_tn.jpg"), 600);
                 int? maxOrderNum = db.UPLOADs.Where(i => i.EQUIPMENTID == uploadfile.EquipmentId).Max(i => i.ORDERBY);
-                int? newOrderNum = (maxOrderNum != null) ? maxOrderNum + 1 : null;
+                int? newOrderNum = (maxOrderNum != null) ? maxOrderNum + 1 : 1;
                 UPLOAD upload = new UPLOAD { EQUIPMENTID = uploadfile.EquipmentId, FILEPATH = filename, ORDERBY = newOrderNum };
                 db.UPLOADs.Add(upload);
                 db.SaveChanges();
