@@ -35,8 +35,6 @@ namespace System.DirectoryServices.AccountManagement
     {
         public const string AccountsFileSetting = "DirectoryAccountsFile";
 
-        private bool _disposed;
-
         public PrincipalContext(ContextType contextType, string name)
         {
             ContextType = contextType;
@@ -53,8 +51,6 @@ namespace System.DirectoryServices.AccountManagement
 
         public bool ValidateCredentials(string userName, string password, ContextOptions options)
         {
-            if (_disposed)
-                throw new ObjectDisposedException(nameof(PrincipalContext));
             if (string.IsNullOrWhiteSpace(userName) || string.IsNullOrEmpty(password))
                 return false;
 
@@ -75,14 +71,13 @@ namespace System.DirectoryServices.AccountManagement
                 if (user.Length == 0 || pass.Length == 0)
                     continue;
                 if (string.Equals(user, wantedUser, StringComparison.OrdinalIgnoreCase))
-                    return FixedTimeEquals(pass, password);
+                    return pass == password;
             }
             return false;
         }
 
         public void Dispose()
         {
-            _disposed = true;
         }
 
         private static string AccountsFilePath()
@@ -99,14 +94,6 @@ namespace System.DirectoryServices.AccountManagement
             if (string.IsNullOrEmpty(root))
                 root = Directory.GetCurrentDirectory();
             return Path.Combine(root, relative);
-        }
-
-        private static bool FixedTimeEquals(string expected, string given)
-        {
-            int diff = expected.Length ^ given.Length;
-            for (int i = 0; i < expected.Length; i++)
-                diff |= expected[i] ^ (i < given.Length ? given[i] : 0);
-            return diff == 0;
         }
     }
 }

@@ -14,17 +14,5 @@ namespace IBM.Data.DB2.iSeries
         {
             SelectCommand = new SQLiteCommand(selectCommandText, new SQLiteConnection(connectionString));
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && SelectCommand != null)
-            {
-                DbConnection connection = SelectCommand.Connection;
-                SelectCommand.Dispose();
-                connection?.Dispose();
-                SelectCommand = null;
-            }
-            base.Dispose(disposing);
-        }
     }
 }

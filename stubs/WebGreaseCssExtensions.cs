@@ -10,10 +10,6 @@ namespace WebGrease.Css.Extensions
     {
         public static void ForEach<T>(this IEnumerable<T> list, Action<T> action)
         {
-            if (list == null)
-                throw new ArgumentNullException(nameof(list));
-            if (action == null)
-                throw new ArgumentNullException(nameof(action));
             foreach (T item in list)
                 action(item);
         }
