@@ -58,6 +58,19 @@ public class PhotoTests : SiteTest
         }
     }
 
+    [Fact] public void UpdateMovesPhotosWhenTheSaleChanges()
+    {
+        var id = Upload(25).GetProperty("UPLOADID").GetInt32();
+        var old = Site.Db("EvreVia", $"SELECT FILEPATH FROM UPLOAD WHERE UPLOADID = {id}");
+        Assert.StartsWith(Site.UploadFolder + @"\1001\", old);
+        var body = new { DB2Equipment = new { _EquipmentID = 25, _EquipSale = 1002, _EquipStatus = "" }, Db2CustomerRecord = new { }, Db2CreditorRecord = new { } };
+        Json(HttpMethod.Put, "api/equipment/Update?CompanyId=3&EquipmentId=25", JsonBody(body));
+        var moved = Site.Db("EvreVia", $"SELECT FILEPATH FROM UPLOAD WHERE UPLOADID = {id}");
+        Assert.StartsWith(Site.UploadFolder + @"\1002\", moved);
+        Assert.False(File.Exists(old));
+        Assert.Equal(Photo, Site.Client.GetByteArrayAsync("api/files/get/" + id).Result);
+    }
+
     [Fact] public void TakesAMultipartUpload()
     {
         var form = new MultipartFormDataContent { { new ByteArrayContent(Photo), "file", "photo.jpg" } };
