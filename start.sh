@@ -12,9 +12,10 @@ RUN=/tmp/evvilin/run-$PORT
 for db in EvreVia Central; do
   [ -f "$SITE/App_Data/$db.db" ] || sqlite3 "$SITE/App_Data/$db.db" < "$SITE/App_Data/$db.sql"
 done
-# the UploadFolder setting, and ~/UploadFiles where Files/Test receives multipart uploads
+# the UploadFolder setting; the site's ~/UploadFiles (photo URLs, Files/Test) is a link to it
 UPLOADS=$(sed -n 's/.*key="UploadFolder" value="\([^"]*\)".*/\1/p' "$SITE/Web.config")
-mkdir -p "$UPLOADS" "$SITE/UploadFiles" "$RUN"
+mkdir -p "$UPLOADS" "$RUN"
+[ -e "$SITE/UploadFiles" ] || ln -s "$UPLOADS" "$SITE/UploadFiles"
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
 pid $RUN/nginx.pid;

@@ -16,8 +16,9 @@ public class PhotoTests : SiteTest
         var id = answer.GetProperty("UPLOADID").GetInt32();
         Assert.EndsWith("/UploadFiles/1002/5003_001.jpg", answer.GetProperty("FileUrl").GetString());
         Assert.Equal(answer.GetProperty("FileUrl").GetString(), answer.GetProperty("ThumbUrl").GetString());
+        Assert.Equal(Photo, Site.Client.GetByteArrayAsync(answer.GetProperty("FileUrl").GetString()).Result);
         // kept under its sale, named by its sequence number, with a thumbnail at most 600 wide
-        var file = Site.UploadFolder + @"\1002\5003_001.jpg";
+        var file = Path.Combine(Site.UploadFolder, "1002", "5003_001.jpg");
         Assert.Equal(Photo, File.ReadAllBytes(file));
         using (var thumb = File.OpenRead(file.Replace(".jpg", "_tn.jpg")))
             Assert.Equal(0xFF, thumb.ReadByte());
@@ -32,7 +33,8 @@ public class PhotoTests : SiteTest
         Assert.Equal(new[] { first, second }, Ints(photos, "UPLOADID"));
         Assert.EndsWith("/api/files/get/" + second, photos[1].GetProperty("PublicUrl").GetString());
         // a second upload takes the next file index and ORDERBY
-        Assert.Equal("5002_002.jpg|2", Site.Db("EvreVia", $"SELECT replace(FILEPATH, '{Site.UploadFolder}\\1001\\', '') || '|' || ORDERBY FROM UPLOAD WHERE UPLOADID = {second}"));
+        Assert.Equal(new[] { "5002_001.jpg", "5002_002.jpg" }, Strings(photos, "FileName"));
+        Assert.Equal($"{Site.UploadFolder}/1001/5002_002.jpg|2", Site.Db("EvreVia", $"SELECT FILEPATH || '|' || ORDERBY FROM UPLOAD WHERE UPLOADID = {second}"));
         foreach (var action in new[] { "get", "getthumb" })
         {
             var response = Send(HttpMethod.Get, $"api/files/{action}/{second}", user: null);
@@ -62,11 +64,12 @@ public class PhotoTests : SiteTest
     {
         var id = Upload(25).GetProperty("UPLOADID").GetInt32();
         var old = Site.Db("EvreVia", $"SELECT FILEPATH FROM UPLOAD WHERE UPLOADID = {id}");
-        Assert.StartsWith(Site.UploadFolder + @"\1001\", old);
+        Assert.Equal(Path.Combine(Site.UploadFolder, "1001", "6025_001.jpg"), old);
         var body = new { DB2Equipment = new { _EquipmentID = 25, _EquipSale = 1002, _EquipStatus = "" }, Db2CustomerRecord = new { }, Db2CreditorRecord = new { } };
         Json(HttpMethod.Put, "api/equipment/Update?CompanyId=3&EquipmentId=25", JsonBody(body));
         var moved = Site.Db("EvreVia", $"SELECT FILEPATH FROM UPLOAD WHERE UPLOADID = {id}");
-        Assert.StartsWith(Site.UploadFolder + @"\1002\", moved);
+        Assert.Equal(Path.Combine(Site.UploadFolder, "1002", "6025_001.jpg"), moved);
+        Assert.True(File.Exists(moved.Replace(".jpg", "_tn.jpg")));
         Assert.False(File.Exists(old));
         Assert.Equal(Photo, Site.Client.GetByteArrayAsync("api/files/get/" + id).Result);
     }

@@ -99,5 +99,6 @@ public class SaleTests : SiteTest
         Assert.Equal(HttpStatusCode.NotFound, Status("api/customers/get?id=999&companyId=3"));
         Assert.Equal(HttpStatusCode.NotFound, Status("api/creditors/get?id=710&contactId=2&companyId=3"));
         Assert.Equal(HttpStatusCode.NotFound, Status("api/statuses/get/99?companyId=3"));
+        Assert.Equal(HttpStatusCode.NotFound, Status("api/queues/getqueue/99"));
     }
 }

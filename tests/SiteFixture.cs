@@ -21,6 +21,7 @@ public sealed class SiteFixture : IDisposable
         try
         {
             Run("cp", "-r", Path.Combine(Repo, "src") + "/.", Site);
+            File.Delete(Path.Combine(Site, "UploadFiles"));   // start.sh links it to this copy's UploadFolder
             foreach (var db in new[] { "EvreVia", "Central" })
             {
                 var file = Path.Combine(Site, "App_Data", db + ".db");

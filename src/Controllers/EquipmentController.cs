@@ -641,6 +641,7 @@ namespace EvviLin.Controllers
 
                 if (buyer != null)
                 {
+                    final = final.Replace("{buyerCustomerId}", buyer.CUCUST.ToString());
                     final = final.Replace("{buyerCompanyName}", buyer.CUCSRH);
                     final = final.Replace("{buyerName}", buyer.CUNAME);
                     final = final.Replace("{buyerAddress}", buyer.CUMAD1);
@@ -849,8 +850,8 @@ namespace EvviLin.Controllers
                 equipment.EquipSequence = int.Parse(eqpTran.TRSEQ_.ToString());
                 equipment.EquipUser = AuthorizedUser.USERID.ToString();
 
-                oldFolder = System.Web.Configuration.WebConfigurationManager.AppSettings["UploadFolder"] + @"\" + eqpTran.TRSAL_;
-                newFolder = System.Web.Configuration.WebConfigurationManager.AppSettings["UploadFolder"] + @"\" + equipment.EquipSale;
+                oldFolder = Path.Combine(System.Web.Configuration.WebConfigurationManager.AppSettings["UploadFolder"], eqpTran.TRSAL_.ToString());
+                newFolder = Path.Combine(System.Web.Configuration.WebConfigurationManager.AppSettings["UploadFolder"], equipment.EquipSale.ToString());
 
                 oldSeq = eqpTran.TRSEQ_;
 
@@ -954,16 +955,16 @@ namespace EvviLin.Controllers
 
                     if (File.Exists(up.FILEPATH))
                     {
-                        File.Move(up.FILEPATH, NewFolder + @"\" + fileName);
+                        File.Move(up.FILEPATH, Path.Combine(NewFolder, fileName));
                     }
 
                     if (File.Exists(up.FILEPATH.Replace(".jpg", "_tn.jpg")))
                     {
-                        File.Move(up.FILEPATH.Replace(".jpg", "_tn.jpg"), NewFolder + @"\" + fileName.Replace(".jpg", "_tn.jpg"));
+                        File.Move(up.FILEPATH.Replace(".jpg", "_tn.jpg"), Path.Combine(NewFolder, fileName.Replace(".jpg", "_tn.jpg")));
                     }
 
                     up.EQUIPMENTID = NewId;
-                    up.FILEPATH = NewFolder + @"\" + fileName;
+                    up.FILEPATH = Path.Combine(NewFolder, fileName);
                 }
                 jq.SaveChanges();
             }

@@ -22,7 +22,7 @@ namespace EvviLin.Controllers
         public EQUIPMENTQUEUE Get(int companyId, int id)
         {
             jq = new EvreVia();
-            EQUIPMENTQUEUE equeue = jq.EQUIPMENTQUEUEs.Single(e => e.QUEUEID == id);
+            EQUIPMENTQUEUE equeue = jq.EQUIPMENTQUEUEs.SingleOrDefault(e => e.QUEUEID == id);
             if (equeue == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));

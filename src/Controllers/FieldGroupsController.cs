@@ -20,7 +20,7 @@ namespace EvviLin.Controllers
         [HttpGet]
         public FIELDGROUP Get(int id)
         {
-            FIELDGROUP fieldgroup = jq.FIELDGROUPs.Single(f => f.FIELDGROUPID == id);
+            FIELDGROUP fieldgroup = jq.FIELDGROUPs.SingleOrDefault(f => f.FIELDGROUPID == id);
             if (fieldgroup == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));

@@ -60,7 +60,7 @@ namespace EvviLin.Controllers
                 //save the file to the file system, and then just store the path in UPLOAD table
                 var imageData = Convert.FromBase64String(uploadfile.File);
                 EQPTRAN eqptran = db.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == uploadfile.EquipmentId);
-                string basename = WebConfigurationManager.AppSettings["UploadFolder"] + @"\" + eqptran.TRSAL_;
+                string basename = Path.Combine(WebConfigurationManager.AppSettings["UploadFolder"], eqptran.TRSAL_.ToString());
                 if (!Directory.Exists(basename))
                 {
                     Directory.CreateDirectory(basename);
@@ -69,7 +69,7 @@ namespace EvviLin.Controllers
                 int index = 1;
                 while (true)
                 {
-                    filename = basename + @"\" + eqptran.TRSEQ_ + "_" + index.ToString().PadLeft(3, '0') + ".jpg";
+                    filename = Path.Combine(basename, eqptran.TRSEQ_ + "_" + index.ToString().PadLeft(3, '0') + ".jpg");
                     if (File.Exists(filename))
                         index += 1;
                     else

@@ -17,7 +17,7 @@ namespace EvviLin.Controllers
 
         public QUEUE GetQueue(int id)
         {
-            QUEUE queue = jq.QUEUEs.Single(q => q.QUEUEID == id);
+            QUEUE queue = jq.QUEUEs.SingleOrDefault(q => q.QUEUEID == id);
             if (queue == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
