@@ -177,9 +177,18 @@ namespace Stubs
             var kn = SaveParty(cmd, Creditor, crd);
             outs["CRDTNBROUT"] = kn.Item1.ToString(Inv);
             outs["CRDCNTNBROUT"] = kn.Item2.ToString(Inv);
+            // the units saved, created or copied belong to the customer (consignor) and creditor given
+            foreach (var id in handled)
+            {
+                if (cn.Item1 > 0) Exec(cmd, "UPDATE EQPTRAN SET TRCSGN = @p1, TRCNTC = @p2 WHERE EQUIPMENTID = @p0", id, cn.Item1, cn.Item2);
+                if (kn.Item1 > 0) Exec(cmd, "UPDATE EQPTRAN SET TRCRDN = @p1, TRCRDC = @p2 WHERE EQUIPMENTID = @p0", id, kn.Item1, kn.Item2);
+            }
 
             return "Success: equipment " + handled[0] + " saved" + (created.Count > 0 ? ", created " + string.Join(",", created) : "");
         }
+
+        // the value of an EQUIPMENT_SPEC row es: its SPEC s's description, else OTHER, else SPECVALUE
+        const string SpecValue = "CASE WHEN es.SPECID IS NOT NULL THEN s.DESCRIPTION WHEN TRIM(IFNULL(es.OTHER, '')) <> '' THEN es.OTHER ELSE es.SPECVALUE END";
 
         // ---- UPDEQPDESCR: year make model, then the spec values in EQUIPMENT_SPEC.ORDERBY order
         static string UpdateDescription(DbCommand cmd, string eqpId)
@@ -194,9 +203,7 @@ namespace Stubs
                 var head = string.Join(" ", new[] { year > 0 ? year.ToString(Inv) : "", r.GetString(1), r.GetString(2) }.Where(s => s != ""));
                 if (head != "") parts.Add(head);
             }
-            using (var c = Sql(cmd, @"SELECT CASE WHEN es.SPECID IS NOT NULL THEN s.DESCRIPTION
-                                                  WHEN TRIM(IFNULL(es.OTHER, '')) <> '' THEN es.OTHER
-                                                  ELSE es.SPECVALUE END
+            using (var c = Sql(cmd, "SELECT " + SpecValue + @"
                                       FROM EQUIPMENT_SPEC es LEFT JOIN SPEC s ON s.SPECID = es.SPECID
                                       WHERE es.EQUIPMENTID = @p0
                                       ORDER BY es.ORDERBY IS NULL, es.ORDERBY, es.EQUIPMENT_SPECID", id))
@@ -233,10 +240,10 @@ namespace Stubs
             var x = Root((q.Success ? q.Groups[1].Value : args).Replace("''", "'"));
             var where = new List<string>();
             var vals = new List<object>();
-            void Add(string condition, object value)
+            void Add(string condition, params object[] values)
             {
-                where.Add(condition.Replace("{0}", "@p" + vals.Count));
-                vals.Add(value);
+                where.Add(string.Format(condition, values.Select((v, i) => (object)("@p" + (vals.Count + i))).ToArray()));
+                vals.AddRange(values);
             }
             string Contains(string col) => "INSTR(UPPER(IFNULL(" + col + ", '')), {0}) > 0";
 
@@ -256,10 +263,10 @@ namespace Stubs
             Range("TRYEAR", Dec(Val(x, "SrchFromYear")), Dec(Val(x, "SrchToYear")));
             Range("TRODMT", Dec(Val(x, "SrchFromMileage")), Dec(Val(x, "SrchToMileage")));
             Range("TRPRCE", Dec(Val(x, "SrchPriceFrom")), Dec(Val(x, "SrchPriceTo")));
-            void Range(string col, decimal low, decimal high)
+            void Range(string col, decimal low, decimal high, string close = "")
             {
-                if (low > 0) Add(col + " >= {0}", low);
-                if (high > 0) Add(col + " <= {0}", high);
+                if (low > 0) Add(col + " >= {0}" + close, low);
+                if (high > 0) Add(col + " <= {0}" + close, high);
             }
             var sold = Val(x, "SrchSold").Trim().ToUpperInvariant();
             if (sold == "Y" || sold == "YES" || sold == "TRUE") where.Add("TRPRCE > 0");
@@ -273,7 +280,30 @@ namespace Stubs
             var cls = Dec(Val(x, "SrchEquipClassID"));
             if (cls > 0) Add("CLASSID = {0}", (int)cls);
 
-            return Table(Sql(cmd, "SELECT * FROM EQUIPMENTVIEW" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") + " ORDER BY EQUIPMENTID", vals.ToArray()));
+            // sales rep -> TRSLSM, seller -> CONSIGNORNAME, buyer -> the buyer's EQPCUST.CUNAME, sub-type -> SUBTYPE,
+            // length and width -> EQUIPMENTSEARCH.TRLTHF/TRWIDE, horsepower, engine make, sleeper and suspension -> the
+            // unit's spec of the field of that name, Headers -> the EQUIPMENTVIEW column named, Specifications -> the
+            // unit's spec of the field id (its spec id or its value)
+            string Text(string name) => Val(x, name).Trim().ToUpperInvariant();
+            const string HasSpec = "EXISTS (SELECT 1 FROM EQUIPMENT_SPEC es JOIN EQUIPMENTFIELD f ON f.EQUIPMENTFIELDID = es.EQUIPMENTFIELDID "
+                                 + "LEFT JOIN SPEC s ON s.SPECID = es.SPECID WHERE es.EQUIPMENTID = v.EQUIPMENTID AND ";
+            const string SpecIs = " AND (CAST(es.SPECID AS TEXT) = {1} OR UPPER(TRIM(" + SpecValue + ")) = {1}))";
+            if (Text("SrchSalesRep") != "") Add("UPPER(TRIM(TRSLSM)) = {0}", Text("SrchSalesRep"));
+            if (Text("SrchSellerName") != "") Add(Contains("CONSIGNORNAME"), Text("SrchSellerName"));
+            if (Text("SrchBuyerName") != "") Add("EXISTS (SELECT 1 FROM EQPCUST c WHERE c.CUCUST = v.TRBYR_ AND c.CUCNTC = v.TRBCNT AND " + Contains("c.CUNAME") + ")", Text("SrchBuyerName"));
+            if (Text("SrchSubTypeCode") != "") Add("UPPER(TRIM(SUBTYPE)) = {0}", Text("SrchSubTypeCode"));
+            Range("(SELECT es.TRLTHF FROM EQUIPMENTSEARCH es WHERE es.EQUIPMENTID = v.EQUIPMENTID)", Dec(Val(x, "SrchFromLength")), Dec(Val(x, "SrchToLength")));
+            Range("(SELECT es.TRWIDE FROM EQUIPMENTSEARCH es WHERE es.EQUIPMENTID = v.EQUIPMENTID)", Dec(Val(x, "SrchFromWidth")), Dec(Val(x, "SrchToWidth")));
+            Range(HasSpec + "UPPER(TRIM(f.FIELDNAME)) IN ('HORSEPOWER', 'H.P.') AND CAST(" + SpecValue + " AS REAL)", Dec(Val(x, "SrchFromHorsepower")), Dec(Val(x, "SrchToHorsepower")), ")");
+            foreach (var spec in new[] { "EngineMake=ENGINE MAKE", "Sleeper=SLEEPER", "Suspension=SUSPENSION" }.Select(m => m.Split('=')))
+                if (Text("Srch" + spec[0]) != "") Add(HasSpec + "UPPER(TRIM(f.FIELDNAME)) = {0}" + SpecIs, spec[1], Text("Srch" + spec[0]));
+            var viewColumns = Columns(cmd, "EQUIPMENTVIEW");
+            foreach (var h in x.Element("Headers")?.Elements() ?? Enumerable.Empty<XElement>())
+                if (viewColumns.Contains(Val(h, "Key")) && Val(h, "Value").Trim() != "") Add(Contains("v.\"" + Val(h, "Key") + "\""), Val(h, "Value").Trim().ToUpperInvariant());
+            foreach (var sp in x.Element("Specifications")?.Elements() ?? Enumerable.Empty<XElement>())
+                if (Val(sp, "Value").Trim() != "") Add(HasSpec + "es.EQUIPMENTFIELDID = {0}" + SpecIs, (int)Dec(Val(sp, "Key")), Val(sp, "Value").Trim().ToUpperInvariant());
+
+            return Table(Sql(cmd, "SELECT * FROM EQUIPMENTVIEW v" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") + " ORDER BY EQUIPMENTID", vals.ToArray()));
         }
 
         // ---- equipment records (XmlSerializer of DB2EquipmentCollection: <ArrayOfDB2Equipment><DB2Equipment>...)

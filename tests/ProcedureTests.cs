@@ -53,18 +53,20 @@ public class ProcedureTests : SiteTest
         Assert.Equal(new[] { 3 }, Search("SearchSold=Y"));
         Assert.Equal(new[] { 3, 7 }, Search("SearchTypeCode=2"));
         Assert.Equal(new[] { 2 }, Search("SearchKeyword=t680"));
+        Assert.Equal(new[] { 2, 7 }, Search("SearchSale=1001&SearchSalesRep=as"));
     }
 
     static object Record(int id, decimal sale, string vin) => new { _EquipmentID = id, _EquipSale = sale, _EquipVin1 = vin, _EquipStatus = "" };
 
     [Fact] public void UpdatesEquipmentAndCopiesBySerialNumber()
     {
-        var body = new { DB2Equipment = Record(23, 1001, "NEWVIN23"), Db2CustomerRecord = new { _CustomerNumber = 610, _CustomerContactNumber = 1, _CustomerCompany = "BETA HAULING LLC" }, Db2CreditorRecord = new { } };
+        var body = new { DB2Equipment = Record(23, 1001, "NEWVIN23"), Db2CustomerRecord = new { _CustomerNumber = 610, _CustomerContactNumber = 1, _CustomerCompany = "BETA HAULING LLC" }, Db2CreditorRecord = new { _CreditorNumber = 710, _CreditorContactNumber = 1 } };
         var answer = Json(HttpMethod.Put, "api/equipment/Update?CompanyId=3&EquipmentId=23", JsonBody(body));
         Assert.Contains("Success", answer.GetProperty("message").GetString());
         Assert.Equal(23, answer.GetProperty("newId").GetInt32());
         Assert.Equal("610", answer.GetProperty("newCustomer").GetString());
         Assert.Equal("NEWVIN23", Unit(23, "TRSERL"));
+        Assert.Equal("610|1|710|1", Unit(23, "TRCSGN || '|' || TRCNTC || '|' || TRCRDN || '|' || TRCRDC"));
         Assert.Equal("BETA HAULING LLC", Site.Db("EvreVia", "SELECT CUNAME FROM EQPCUST WHERE CUCUST = 610 AND CUCNTC = 1"));
         Assert.Equal("2014 MACK CASCADIA", answer.GetProperty("newDescription").GetString());
 
