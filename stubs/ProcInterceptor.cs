@@ -284,24 +284,25 @@ namespace Stubs
             // length and width -> EQUIPMENTSEARCH.TRLTHF/TRWIDE, horsepower, engine make, sleeper and suspension -> the
             // unit's spec of the field of that name, Headers -> the EQUIPMENTVIEW column named, Specifications -> the
             // unit's spec of the field id (its spec id or its value)
-            string Text(string name) => Val(x, name).Trim().ToUpperInvariant();
+            string Text(XElement e, string name) => Val(e, name).Trim().ToUpperInvariant();
             const string HasSpec = "EXISTS (SELECT 1 FROM EQUIPMENT_SPEC es JOIN EQUIPMENTFIELD f ON f.EQUIPMENTFIELDID = es.EQUIPMENTFIELDID "
                                  + "LEFT JOIN SPEC s ON s.SPECID = es.SPECID WHERE es.EQUIPMENTID = v.EQUIPMENTID AND ";
             const string SpecIs = " AND (CAST(es.SPECID AS TEXT) = {1} OR UPPER(TRIM(" + SpecValue + ")) = {1}))";
-            if (Text("SrchSalesRep") != "") Add("UPPER(TRIM(TRSLSM)) = {0}", Text("SrchSalesRep"));
-            if (Text("SrchSellerName") != "") Add(Contains("CONSIGNORNAME"), Text("SrchSellerName"));
-            if (Text("SrchBuyerName") != "") Add("EXISTS (SELECT 1 FROM EQPCUST c WHERE c.CUCUST = v.TRBYR_ AND c.CUCNTC = v.TRBCNT AND " + Contains("c.CUNAME") + ")", Text("SrchBuyerName"));
-            if (Text("SrchSubTypeCode") != "") Add("UPPER(TRIM(SUBTYPE)) = {0}", Text("SrchSubTypeCode"));
+            if (Text(x, "SrchSalesRep") != "") Add("UPPER(TRIM(TRSLSM)) = {0}", Text(x, "SrchSalesRep"));
+            if (Text(x, "SrchSellerName") != "") Add(Contains("CONSIGNORNAME"), Text(x, "SrchSellerName"));
+            if (Text(x, "SrchBuyerName") != "") Add("EXISTS (SELECT 1 FROM EQPCUST c WHERE c.CUCUST = v.TRBYR_ AND c.CUCNTC = v.TRBCNT AND " + Contains("c.CUNAME") + ")", Text(x, "SrchBuyerName"));
+            if (Text(x, "SrchSubTypeCode") != "") Add("UPPER(TRIM(SUBTYPE)) = {0}", Text(x, "SrchSubTypeCode"));
             Range("(SELECT es.TRLTHF FROM EQUIPMENTSEARCH es WHERE es.EQUIPMENTID = v.EQUIPMENTID)", Dec(Val(x, "SrchFromLength")), Dec(Val(x, "SrchToLength")));
             Range("(SELECT es.TRWIDE FROM EQUIPMENTSEARCH es WHERE es.EQUIPMENTID = v.EQUIPMENTID)", Dec(Val(x, "SrchFromWidth")), Dec(Val(x, "SrchToWidth")));
             Range(HasSpec + "UPPER(TRIM(f.FIELDNAME)) IN ('HORSEPOWER', 'H.P.') AND CAST(" + SpecValue + " AS REAL)", Dec(Val(x, "SrchFromHorsepower")), Dec(Val(x, "SrchToHorsepower")), ")");
             foreach (var spec in new[] { "EngineMake=ENGINE MAKE", "Sleeper=SLEEPER", "Suspension=SUSPENSION" }.Select(m => m.Split('=')))
-                if (Text("Srch" + spec[0]) != "") Add(HasSpec + "UPPER(TRIM(f.FIELDNAME)) = {0}" + SpecIs, spec[1], Text("Srch" + spec[0]));
-            var viewColumns = Columns(cmd, "EQUIPMENTVIEW");
-            foreach (var h in x.Element("Headers")?.Elements() ?? Enumerable.Empty<XElement>())
-                if (viewColumns.Contains(Val(h, "Key")) && Val(h, "Value").Trim() != "") Add(Contains("v.\"" + Val(h, "Key") + "\""), Val(h, "Value").Trim().ToUpperInvariant());
+                if (Text(x, "Srch" + spec[0]) != "") Add(HasSpec + "UPPER(TRIM(f.FIELDNAME)) = {0}" + SpecIs, spec[1], Text(x, "Srch" + spec[0]));
+            var headers = x.Element("Headers")?.Elements().Where(h => Text(h, "Value") != "").ToList() ?? new List<XElement>();
+            var viewColumns = headers.Count > 0 ? Columns(cmd, "EQUIPMENTVIEW") : null;
+            foreach (var h in headers)
+                if (viewColumns.Contains(Val(h, "Key"))) Add(Contains("v.\"" + Val(h, "Key") + "\""), Text(h, "Value"));
             foreach (var sp in x.Element("Specifications")?.Elements() ?? Enumerable.Empty<XElement>())
-                if (Val(sp, "Value").Trim() != "") Add(HasSpec + "es.EQUIPMENTFIELDID = {0}" + SpecIs, (int)Dec(Val(sp, "Key")), Val(sp, "Value").Trim().ToUpperInvariant());
+                if (Text(sp, "Value") != "") Add(HasSpec + "es.EQUIPMENTFIELDID = {0}" + SpecIs, (int)Dec(Val(sp, "Key")), Text(sp, "Value"));
 
             return Table(Sql(cmd, "SELECT * FROM EQUIPMENTVIEW v" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") + " ORDER BY EQUIPMENTID", vals.ToArray()));
         }
