@@ -25,10 +25,14 @@ public class AccountTests : SiteTest
 
     [Fact] public void SetsDefaultBusinessAndSale()
     {
-        Assert.Equal(HttpStatusCode.NoContent, Send(HttpMethod.Post, "api/account/setdefaultbusiness", JsonBody(new { UserId = 2, BusinessId = 4 })).StatusCode);
+        Assert.Equal(HttpStatusCode.NoContent, Send(HttpMethod.Post, "api/account/setdefaultbusiness", JsonBody(new { UserId = 2, BusinessId = 4 }), "asmith:dirpass").StatusCode);
         Assert.Equal("4", Site.Db("Central", "SELECT DEFAULTBUSINESS FROM USER WHERE USERID = 2"));
-        Assert.Equal(HttpStatusCode.NoContent, Send(HttpMethod.Post, "api/account/setdefaultsale", JsonBody(new { UserId = 2, SaleNumber = 1002 })).StatusCode);
+        Assert.Equal(HttpStatusCode.NoContent, Send(HttpMethod.Post, "api/account/setdefaultsale", JsonBody(new { UserId = 2, SaleNumber = 1002 }), "asmith:dirpass").StatusCode);
         Assert.Equal("1002", Site.Db("EvreVia", "SELECT DEFAULTSALE FROM USER WHERE USERID = 2"));
+        // only the signed-in user's own defaults
+        Assert.Equal(HttpStatusCode.Unauthorized, Send(HttpMethod.Post, "api/account/setdefaultsale", JsonBody(new { UserId = 2, SaleNumber = 1001 }), null).StatusCode);
+        Assert.Equal(HttpStatusCode.Forbidden, Send(HttpMethod.Post, "api/account/setdefaultbusiness", JsonBody(new { UserId = 2, BusinessId = 3 })).StatusCode);
+        Assert.Equal("4|1002", Site.Db("Central", "SELECT DEFAULTBUSINESS FROM USER WHERE USERID = 2") + "|" + Site.Db("EvreVia", "SELECT DEFAULTSALE FROM USER WHERE USERID = 2"));
     }
 
     [Fact] public void ListsAndGetsBusinesses()
@@ -67,6 +71,8 @@ public class AccountTests : SiteTest
         // ...but only reads after its cut-off, and in a queue its role only reads
         Assert.Equal("readonly", Read("api/users/getpermission?CompanyId=3&EquipmentId=4&UserId=2", "asmith:dirpass"));
         Assert.Equal("readonly", Read("api/users/getpermission?CompanyId=3&EquipmentId=7&UserId=2", "asmith:dirpass"));
+        // ...and only reads an open unit neither assigned to it nor entered by it
+        Assert.Equal("readonly", Read("api/users/getpermission?CompanyId=3&EquipmentId=2&UserId=2", "asmith:dirpass"));
     }
 
     string Read(string url, string user) => Send(HttpMethod.Get, url, user: user).Content.ReadAsStringAsync().Result.Trim('"');

@@ -84,6 +84,8 @@ public class EquipmentReadTests : SiteTest
         Assert.Equal(new[] { 4, 1 }, Ints(Get(url + "&sort=-2&filter=ga|&page=1"), "EQUIPMENTID"));
         Assert.Equal(new[] { 2 }, Ints(Get(url + "&sort=&filter=|u2&page=1"), "EQUIPMENTID"));
         Assert.Equal(0, Get(url + "&sort=&filter=&page=2").GetArrayLength());
+        // a queue with no default sort field
+        Assert.Equal(0, Get("api/equipment/getpagedqueue?companyId=3&queueId=1&sale=0&sort=&filter=&page=1").GetArrayLength());
     }
 
     [Fact] public void HeaderEditInfoYearsAndStatusHistory()

@@ -35,11 +35,12 @@ public class PhotoTests : SiteTest
         // a second upload takes the next file index and ORDERBY
         Assert.Equal(new[] { "5002_001.jpg", "5002_002.jpg" }, Strings(photos, "FileName"));
         Assert.Equal($"{Site.UploadFolder}/1001/5002_002.jpg|2", Site.Db("EvreVia", $"SELECT FILEPATH || '|' || ORDERBY FROM UPLOAD WHERE UPLOADID = {second}"));
-        foreach (var action in new[] { "get", "getthumb" })
+        var thumb = File.ReadAllBytes(Path.Combine(Site.UploadFolder, "1001", "5002_002_tn.jpg"));
+        foreach (var (action, image) in new[] { ("get", Photo), ("getthumb", thumb) })
         {
             var response = Send(HttpMethod.Get, $"api/files/{action}/{second}", user: null);
             Assert.Equal("image/jpeg", response.Content.Headers.ContentType.MediaType);
-            Assert.Equal(Photo, response.Content.ReadAsByteArrayAsync().Result);
+            Assert.Equal(image, response.Content.ReadAsByteArrayAsync().Result);
         }
     }
 
@@ -72,6 +73,12 @@ public class PhotoTests : SiteTest
         Assert.True(File.Exists(moved.Replace(".jpg", "_tn.jpg")));
         Assert.False(File.Exists(old));
         Assert.Equal(Photo, Site.Client.GetByteArrayAsync("api/files/get/" + id).Result);
+        // a unit saved under a new id and sequence takes its photos along
+        id = Upload(24).GetProperty("UPLOADID").GetInt32();
+        body = new { DB2Equipment = new { _EquipmentID = 0, _EquipSale = 1002, _EquipStatus = "" }, Db2CustomerRecord = new { }, Db2CreditorRecord = new { } };
+        var newId = Json(HttpMethod.Put, "api/equipment/Update?CompanyId=3&EquipmentId=24", JsonBody(body)).GetProperty("newId").GetInt32();
+        var seq = Site.Db("EvreVia", $"SELECT TRSEQ_ FROM EQPTRAN WHERE EQUIPMENTID = {newId}");
+        Assert.Equal($"{newId}|{Path.Combine(Site.UploadFolder, "1002", seq + "_001.jpg")}", Site.Db("EvreVia", $"SELECT EQUIPMENTID || '|' || FILEPATH FROM UPLOAD WHERE UPLOADID = {id}"));
     }
 
     [Fact] public void TakesAMultipartUpload()

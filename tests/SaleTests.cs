@@ -100,5 +100,7 @@ public class SaleTests : SiteTest
         Assert.Equal(HttpStatusCode.NotFound, Status("api/creditors/get?id=710&contactId=2&companyId=3"));
         Assert.Equal(HttpStatusCode.NotFound, Status("api/statuses/get/99?companyId=3"));
         Assert.Equal(HttpStatusCode.NotFound, Status("api/queues/getqueue/99"));
+        Assert.Equal(HttpStatusCode.NotFound, Status("api/equipmentqueues/get?companyId=3&id=99"));
+        Assert.Equal(HttpStatusCode.NotFound, Status("api/users/get/99?companyId=3"));
     }
 }

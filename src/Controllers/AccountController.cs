@@ -18,7 +18,7 @@ namespace EvviLin.Controllers
         [HttpGet]
         public Models.Central.USER Get(string username, string password)
         {
-            PrincipalContext context = new PrincipalContext(ContextType.Domain, "corp.example");
+            using PrincipalContext context = new PrincipalContext(ContextType.Domain, "corp.example");
             if (context.ValidateCredentials(username, password, ContextOptions.Negotiate))
             {
                 var user = db.USERs.SingleOrDefault(i => i.USERNAME.ToLower() == username.ToLower());
@@ -62,7 +62,7 @@ namespace EvviLin.Controllers
                 }
                 else // check AD password if keyword is empty
                 {
-                    PrincipalContext context = new PrincipalContext(ContextType.Domain, "corp.example");
+                    using PrincipalContext context = new PrincipalContext(ContextType.Domain, "corp.example");
                     if (!context.ValidateCredentials(username, password, ContextOptions.Negotiate))
                     {
                         var resp = Request.CreateResponse(HttpStatusCode.Forbidden);
@@ -86,24 +86,35 @@ namespace EvviLin.Controllers
             return user;
         }
 
-        [HttpPost]
+        [HttpPost, BasicAuthentication]
         public void SetDefaultBusiness(DefaultBusiness model)
         {
+            SignedInAs(model.UserId);
             var record = db.USERs.SingleOrDefault(i => i.USERID == model.UserId);
 
             record.DEFAULTBUSINESS = model.BusinessId;
             db.SaveChanges();
         }
 
-        [HttpPost]
+        [HttpPost, BasicAuthentication]
         public void SetDefaultSale(DefaultSale model)
         {
+            SignedInAs(model.UserId);
             EvreVia entities = new EvreVia();
 
             var record = entities.USERs.SingleOrDefault(i => i.USERID == model.UserId);
 
             record.DEFAULTSALE = model.SaleNumber;
             entities.SaveChanges();
+        }
+
+        // a user sets its own defaults only
+        private static void SignedInAs(int userId)
+        {
+            if (((ApiIdentity)HttpContext.Current.User.Identity).User.USERID != userId)
+            {
+                throw new HttpResponseException(HttpStatusCode.Forbidden);
+            }
         }
 
     }

@@ -18,17 +18,17 @@ namespace EvviLin.Controllers
             {
                 // Name matching is case-sensitive on the stored values, so it relies on names
                 // being stored in upper case. First and last name match by prefix, while company
-                // and "FIRST LAST" match anywhere. A null name throws, and GetSearch then returns
-                // null.
+                // and "FIRST LAST" match anywhere. A null name throws, and the caller gets the
+                // error.
                 return jq.EQPRGSTs.Where(e => e.RGSAL_ == sale && (e.RGFNAME != null && e.RGFNAME.StartsWith(name.ToUpper()) || e.RGLNAME != null && e.RGLNAME.StartsWith(name.ToUpper()) || e.RGCMPY != null && e.RGCMPY.Contains(name.ToUpper()) || (e.RGFNAME != null && e.RGLNAME != null && (e.RGFNAME + " " + e.RGLNAME).Contains(name.ToUpper()))))
                     .Where(b => jq.EQPTRANs.Where(t => t.TRBID_ == b.RGBID_ && t.TRSAL_ == sale).Count() > 0)
-                    .Select(g => new BUYERSEARCH { RGBID = g.RGBID_, RGFNAME = g.RGFNAME ?? "", RGLNAME = g.RGLNAME ?? "", RGCMPY = g.RGCMPY ?? "", RGSAL = g.RGSAL_ }).ToList()
+                    .Select(g => new BUYERSEARCH { RGBID = g.RGBID_, RGFNAME = g.RGFNAME ?? "", RGLNAME = g.RGLNAME ?? "", RGCMPY = g.RGCMPY ?? "", RGSAL = g.RGSAL_ })
                     .Distinct()
                     .ToList();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 

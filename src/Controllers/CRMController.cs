@@ -23,7 +23,7 @@ namespace EvviLin.Controllers
                     equipment = db.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
                 }
 
-                StreamReader sr = new StreamReader(System.Web.HttpContext.Current.Server.MapPath("~/Content/RCMInfo.htm"));
+                using StreamReader sr = new StreamReader(System.Web.HttpContext.Current.Server.MapPath("~/Content/RCMInfo.htm"));
                 string rtn = sr.ReadToEnd();
 
                 rtn = rtn.Replace("{title}", WebUtility.HtmlEncode($"{equipment.TRYEAR.ToString().Trim()} {equipment.TRMAKE.Trim()} {equipment.TRMODL.Trim()}"));
@@ -39,7 +39,7 @@ namespace EvviLin.Controllers
                     if (b != null)
                     {
                         rtn = rtn.Replace("{buyerCompanyName}", WebUtility.HtmlEncode(b.CUNAME));
-                        rtn = rtn.Replace("{buyerName}", WebUtility.HtmlEncode($"{b.CUFNAM} {b.CUFNAM}"));
+                        rtn = rtn.Replace("{buyerName}", WebUtility.HtmlEncode($"{b.CUFNAM} {b.CULNAM}"));
                         rtn = rtn.Replace("{buyerAddress}", WebUtility.HtmlEncode(b.CUMAD1));
                         rtn = rtn.Replace("{buyerCityStateZip}", WebUtility.HtmlEncode($"{b.CUMCTY}, {b.CUMSTA} {b.CUMZIP}"));
                         rtn = rtn.Replace("{buyerPhone}", WebUtility.HtmlEncode(b.CUPHN_.ToString()));
@@ -158,7 +158,7 @@ namespace EvviLin.Controllers
                 rtn = rtn.Replace("{specifications}", specificiations);
 
                 //description
-                rtn = rtn.Replace("{description}", GetDescription(companyId, equipmentId));
+                rtn = rtn.Replace("{description}", WebUtility.HtmlEncode(GetDescription(companyId, equipmentId)));
 
                 sr.Close();
 
@@ -189,11 +189,11 @@ namespace EvviLin.Controllers
                 string rtn = eqpTrans.TRDESCR;
 
                 if (includeQuotes){
-                    var typecode = db.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE).TYCODE;
+                    var typecode = db.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE)?.TYCODE;
 
                     EQUIPMENTVIEW equipmentView = db.EQUIPMENTVIEWs.Where(x => x.EQUIPMENTID == EquipmentId).SingleOrDefault();
                     rtn += $"<br />Quotes: {eqpTrans.TRLOWQ.ToString()} - {eqpTrans.TRHIQU.ToString()}";
-                    rtn += $"<br />Sale Info: #{equipmentView.SASAL_.ToString()} - {equipmentView.SACITY.Trim()}, {equipmentView.SAST.Trim() } - {(equipmentView.SASLDT == null ? "" : equipmentView.SASLDT.Value.ToString("MM/dd/yyyy"))}";
+                    rtn += $"<br />Sale Info: #{equipmentView?.SASAL_.ToString()} - {equipmentView?.SACITY.Trim()}, {equipmentView?.SAST.Trim() } - {(equipmentView?.SASLDT == null ? "" : equipmentView.SASLDT.Value.ToString("MM/dd/yyyy"))}";
                     rtn += $"<br />Lot#: {((typecode != null && typecode.Trim() != "" && typecode != " ") ? typecode + " - " : "") + eqpTrans.TRLOT_.ToString()}";
                 }
 

@@ -82,6 +82,7 @@ namespace EvviLin.Controllers
             {
                 foundCds = (from ei in jq.EQUIPMENTINFOes
                        where ei.SASAL_ == (decimal?)SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
+                       && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).Count();
 
             }
@@ -89,6 +90,7 @@ namespace EvviLin.Controllers
             {
                 foundCds = (from ei in jq.EQUIPMENTINFOes
                        where ei.SASAL_ == (decimal?)SaleNumber
+                       && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).Count();
             }
             var resp = new HttpResponseMessage();

@@ -60,9 +60,9 @@ namespace EvviLin.Controllers
                 switch (view)
                 {
                     case "manufacturer":
-                        // If no make matches, make is null and reading make.MKCODE in the query
-                        // below throws.
+                        // If no make matches, no class is made by it.
                         make = jq.EQPMAKEs.SingleOrDefault(i => i.MAKEID == id.Value);
+                        if (make == null) return Enumerable.Empty<EQPCLA>();
                         // Several EQPTRAN rows can point to the same class, so Distinct collapses
                         // them before ordering.
                         return jq.EQPTRANs.Include("EQPCLAS").

@@ -69,7 +69,7 @@ namespace EvviLin.Controllers
                 int limit = int.Parse(WebConfigurationManager.AppSettings["SearchLimit"]);
                 // A SearchLimit of 0 means no cap. Otherwise at most that many rows are returned,
                 // always ordered by number so the cut is repeatable.
-                return (limit == 0) ? query.OrderBy(i => i.CRCRDT) : query.OrderBy(i => i.CRCRDT).Take(limit);
+                return (limit == 0) ? query.OrderBy(i => i.CRCRDT).ToList() : query.OrderBy(i => i.CRCRDT).Take(limit).ToList();
             }
             catch (Exception e)
             {

@@ -69,7 +69,7 @@ namespace EvviLin.Controllers
                 int limit = int.Parse(WebConfigurationManager.AppSettings["SearchLimit"]);
                 // A SearchLimit of 0 means no cap. Otherwise at most that many rows are returned,
                 // ordered by customer number so the cut is repeatable.
-                return (limit == 0) ? query.OrderBy(i => i.CUCUST) : query.OrderBy(i => i.CUCUST).Take(limit);
+                return (limit == 0) ? query.OrderBy(i => i.CUCUST).ToList() : query.OrderBy(i => i.CUCUST).Take(limit).ToList();
             }
             catch (Exception e)
             {

@@ -21,7 +21,7 @@ namespace EvviLin.Controllers {
                 sr.WriteLine(DateTime.Now.ToString() + ": " + e.ToString());
                 sr.Close();
                 sr.Dispose();
-                return null;
+                throw;
             }
 
         }

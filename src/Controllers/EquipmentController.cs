@@ -90,7 +90,7 @@ namespace EvviLin.Controllers
                     Int32.TryParse(item, out sortingId);
 
                     string fieldName = QFields.ElementAt(Math.Abs(sortingId)).EQUIPMENTFIELD.ToUpper().Replace("#", "_");
-                    string dir = sortingId > 0 ? "ASC" : "DESC";
+                    string dir = item.StartsWith("-") ? "DESC" : "ASC";
 
                     finalSort.Append(string.Format("{0} {1},", fieldName, dir));
                 }
@@ -107,7 +107,8 @@ namespace EvviLin.Controllers
                     finalSort.Append(string.Format("{0} {1},", field.EQUIPMENTFIELD.ToUpper().Replace("#", "_"), dir));
                 }
 
-                eqpTrans = eqpTrans.OrderBy(finalSort.ToString().TrimEnd(','));
+                // with no default sort field the units keep their id order, which paging needs
+                eqpTrans = eqpTrans.OrderBy(finalSort.Length > 0 ? finalSort.ToString().TrimEnd(',') : "EQUIPMENTID");
             }
 
             
@@ -468,11 +469,11 @@ namespace EvviLin.Controllers
             {
                 var equipment = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
 
-                StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("~/Content/Info.htm"));
+                using StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("~/Content/Info.htm"));
                 string final = sr.ReadToEnd();
 
-                final = final.Replace("{title}", equipment.TRYEAR.ToString().Trim() + " " + equipment.TRMAKE.Trim() + " " + equipment.TRMODL.Trim());
-                final = final.Replace("{serialnumber}", equipment.TRSERL.Trim());
+                final = final.Replace("{title}", WebUtility.HtmlEncode(equipment.TRYEAR.ToString().Trim() + " " + equipment.TRMAKE.Trim() + " " + equipment.TRMODL.Trim()));
+                final = final.Replace("{serialnumber}", WebUtility.HtmlEncode(equipment.TRSERL.Trim()));
                 final = final.Replace("{itemid}", equipment.EQUIPMENTID.ToString());
 
                 string editItemStr = "EditItem(" + equipment.TRTYPE + ", " + equipment.CLASSID + ", 'Class Description', " + equipment.EQUIPMENTID + ", " + equipment.TRSAL_ + ", " + equipment.TRCSGN + ", " + equipment.TRCNTC + ", " + equipment.TRCRDN + ", " + equipment.TRCRDC + ", " + equipment.TRBYR_ + ", " + equipment.TRBCNT + ", true)";
@@ -481,10 +482,10 @@ namespace EvviLin.Controllers
                 var buyer = this.jq.EQPCUSTs.FirstOrDefault(b => b.CUSTOMERID == equipment.TRBYR_);
                 if (buyer != null)
                 {
-                    final = final.Replace("{buyerCompanyName}", buyer.CUNAME);
-                    final = final.Replace("{buyerName}", buyer.CUFNAM + " " + buyer.CUFNAM);
-                    final = final.Replace("{buyerAddress}", buyer.CUMAD1);
-                    final = final.Replace("{buyerCityStateZip}", buyer.CUMCTY + ", " + buyer.CUMSTA + " " + buyer.CUMZIP);
+                    final = final.Replace("{buyerCompanyName}", WebUtility.HtmlEncode(buyer.CUNAME));
+                    final = final.Replace("{buyerName}", WebUtility.HtmlEncode(buyer.CUFNAM + " " + buyer.CULNAM));
+                    final = final.Replace("{buyerAddress}", WebUtility.HtmlEncode(buyer.CUMAD1));
+                    final = final.Replace("{buyerCityStateZip}", WebUtility.HtmlEncode(buyer.CUMCTY + ", " + buyer.CUMSTA + " " + buyer.CUMZIP));
                     final = final.Replace("{buyerPhone}", buyer.CUPHN_.ToString());
                 }
                 else
@@ -501,10 +502,10 @@ namespace EvviLin.Controllers
                 if (consignor != null)
                 {
                     final = final.Replace("{consignorId}", consignor.CONSIGNORID.ToString());
-                    final = final.Replace("{consignorName}", consignor.EHCNTC);
-                    final = final.Replace("{consignorCompany}", consignor.EHNAME);
-                    final = final.Replace("{consignorAddress}", consignor.EHADR1);
-                    final = final.Replace("{consignorCityStateZip}", consignor.EHCITY + ", " + consignor.EHST + " " + consignor.EHZIPC);
+                    final = final.Replace("{consignorName}", WebUtility.HtmlEncode(consignor.EHCNTC));
+                    final = final.Replace("{consignorCompany}", WebUtility.HtmlEncode(consignor.EHNAME));
+                    final = final.Replace("{consignorAddress}", WebUtility.HtmlEncode(consignor.EHADR1));
+                    final = final.Replace("{consignorCityStateZip}", WebUtility.HtmlEncode(consignor.EHCITY + ", " + consignor.EHST + " " + consignor.EHZIPC));
                     final = final.Replace("{consignorPhone}", consignor.EHPHON.ToString());
                     final = final.Replace("{consignorFax}", consignor.EHFAX_.ToString());
                     final = final.Replace("{consignorPhoneOther}", consignor.EHOTPH.ToString());
@@ -525,7 +526,7 @@ namespace EvviLin.Controllers
                 List<UploadFile> files = UploadFile.UploadFiles(companyId, equipment.CLASSID.Value, equipment.EQUIPMENTID, false);
                 if (files.Count > 0)
                 {
-                    final = final.Replace("{mainphoto}", "<img style='width:420px;height:auto;' src='" + files[0].PublicUrl + "' alt='" + files[0].FileName + "' />");
+                    final = final.Replace("{mainphoto}", "<img style='width:420px;height:auto;' src='" + WebUtility.HtmlEncode(files[0].PublicUrl) + "' alt='" + WebUtility.HtmlEncode(files[0].FileName) + "' />");
                     int i = 0;
                     string thumbnails = "<tr>";
                     foreach (UploadFile file in files)
@@ -534,7 +535,7 @@ namespace EvviLin.Controllers
                         {
                             i++;
 
-                            thumbnails = thumbnails + "<td><img style='width:100px;height:auto;' src='" + file.PublicThumbUrl + "' alt='" + file.FileName + "' /></td>";
+                            thumbnails = thumbnails + "<td><img style='width:100px;height:auto;' src='" + WebUtility.HtmlEncode(file.PublicThumbUrl) + "' alt='" + WebUtility.HtmlEncode(file.FileName) + "' /></td>";
                             if (i % 4 == 0)
                             {
                                 thumbnails = thumbnails + "</tr>";
@@ -555,16 +556,16 @@ namespace EvviLin.Controllers
                 }
 
                 string specs = "";
-                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Serial Number</td><td>" + equipment.TRSERL.Trim() + "</td></tr>";
+                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Serial Number</td><td>" + WebUtility.HtmlEncode(equipment.TRSERL.Trim()) + "</td></tr>";
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Year</td><td>" + equipment.TRYEAR.ToString().Trim() + "</td></tr>";
-                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Make</td><td>" + equipment.TRMAKE.Trim() + "</td></tr>";
-                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Model</td><td>" + equipment.TRMODL.Trim() + "</td></tr>";
+                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Make</td><td>" + WebUtility.HtmlEncode(equipment.TRMAKE.Trim()) + "</td></tr>";
+                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Model</td><td>" + WebUtility.HtmlEncode(equipment.TRMODL.Trim()) + "</td></tr>";
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Odometer</td><td>" + equipment.TRODMT.ToString() + "</td></tr>";
 
                 if (equipment.TRSAL_ > 0)
                 {
                     var sale = this.jq.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
-                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>" + sale.SACITY + ", " + sale.SAST + "</td></tr>";
+                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>" + WebUtility.HtmlEncode(sale.SACITY + ", " + sale.SAST) + "</td></tr>";
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>" + String.Format("{0:M/d/yyyy}", sale.SASLDT) + "</td></tr>";
                 }
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>" + String.Format("{0:C}", equipment.TRPRCE) + "</td></tr>";
@@ -585,11 +586,11 @@ namespace EvviLin.Controllers
                         specValue = eqSpec.SPECVALUE;
                     }
                     string specName = eqSpec.EQUIPMENTFIELD != null ? eqSpec.EQUIPMENTFIELD.FIELDNAME : "";
-                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>" + specName + "</td><td>" + specValue + "</td></tr>";
+                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>" + WebUtility.HtmlEncode(specName) + "</td><td>" + WebUtility.HtmlEncode(specValue) + "</td></tr>";
                 }
 
                 final = final.Replace("{specifications}", specs);
-                final = final.Replace("{description}", GetDescription(companyId, equipmentId, false));
+                final = final.Replace("{description}", WebUtility.HtmlEncode(GetDescription(companyId, equipmentId, false)));
 
                 sr.Close();
 
@@ -611,26 +612,26 @@ namespace EvviLin.Controllers
                 var equipment = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
                 var info = jq.EQUIPMENTINFOes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
 
-                StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("~/Content/Details.htm"));
+                using StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("~/Content/Details.htm"));
                 string final = sr.ReadToEnd();
 
-                final = final.Replace("{title}", equipment.TRYEAR.ToString().Trim() + " " + equipment.TRMAKE.Trim() + " " + equipment.TRMODL.Trim());
-                final = final.Replace("{serialnumber}", equipment.TRSERL.Trim());
+                final = final.Replace("{title}", WebUtility.HtmlEncode(equipment.TRYEAR.ToString().Trim() + " " + equipment.TRMAKE.Trim() + " " + equipment.TRMODL.Trim()));
+                final = final.Replace("{serialnumber}", WebUtility.HtmlEncode(equipment.TRSERL.Trim()));
                 final = final.Replace("{itemid}", equipment.EQUIPMENTID.ToString());
                 final = final.Replace("{salenumber}", equipment.TRSAL_.ToString());
                 final = final.Replace("{saledate}", DateTime.Parse(info.SASLDT.ToString()).ToString("MM/dd/yyyy"));
-                final = final.Replace("{salecity}", info.SACITY.ToString());
-                final = final.Replace("{salestate}", info.SAST.ToString());
-                final = final.Replace("{salesrepcode}", equipment.TRSLSM.ToString());
+                final = final.Replace("{salecity}", WebUtility.HtmlEncode(info.SACITY.ToString()));
+                final = final.Replace("{salestate}", WebUtility.HtmlEncode(info.SAST.ToString()));
+                final = final.Replace("{salesrepcode}", WebUtility.HtmlEncode(equipment.TRSLSM.ToString()));
                 final = final.Replace("{year}", equipment.TRYEAR.ToString());
-                final = final.Replace("{make}", equipment.TRMAKE.ToString());
-                final = final.Replace("{model}", equipment.TRMODL.ToString());
-                final = final.Replace("{subtype}", equipment.TRSTYP.ToString());
+                final = final.Replace("{make}", WebUtility.HtmlEncode(equipment.TRMAKE.ToString()));
+                final = final.Replace("{model}", WebUtility.HtmlEncode(equipment.TRMODL.ToString()));
+                final = final.Replace("{subtype}", WebUtility.HtmlEncode(equipment.TRSTYP.ToString()));
                 final = final.Replace("{condition}", equipment.TRCOND.ToString("#-#"));
                 final = final.Replace("{quotelow}", info.TRLOWQ.ToString());
                 final = final.Replace("{quotehigh}", info.TRHIQU.ToString());
                 final = final.Replace("{lotnumber}", equipment.TRLOT_.ToString());
-                final = final.Replace("{unitnumber}", equipment.TRCUNT.ToString());
+                final = final.Replace("{unitnumber}", WebUtility.HtmlEncode(equipment.TRCUNT.ToString()));
                 final = final.Replace("{seqnumber}", equipment.TRSEQ_.ToString());
                 final = final.Replace("{saleprice}", equipment.TRPRCE.ToString());
 
@@ -642,14 +643,14 @@ namespace EvviLin.Controllers
                 if (buyer != null)
                 {
                     final = final.Replace("{buyerCustomerId}", buyer.CUCUST.ToString());
-                    final = final.Replace("{buyerCompanyName}", buyer.CUCSRH);
-                    final = final.Replace("{buyerName}", buyer.CUNAME);
-                    final = final.Replace("{buyerAddress}", buyer.CUMAD1);
-                    final = final.Replace("{buyerCityStateZip}", buyer.CUMCTY + ", " + buyer.CUMSTA + " " + buyer.CUMZIP);
+                    final = final.Replace("{buyerCompanyName}", WebUtility.HtmlEncode(buyer.CUCSRH));
+                    final = final.Replace("{buyerName}", WebUtility.HtmlEncode(buyer.CUNAME));
+                    final = final.Replace("{buyerAddress}", WebUtility.HtmlEncode(buyer.CUMAD1));
+                    final = final.Replace("{buyerCityStateZip}", WebUtility.HtmlEncode(buyer.CUMCTY + ", " + buyer.CUMSTA + " " + buyer.CUMZIP));
                     final = final.Replace("{buyerPhone}", buyer.CUPHN_.ToString("(###) ###-####"));
                     final = final.Replace("{buyerFax}", buyer.CUFAX_.ToString("(###) ###-####"));
                     final = final.Replace("{buyerPhoneOther}", buyer.CUOPH_.ToString("(###) ###-####"));
-                    final = final.Replace("{buyerEmail}", buyer.CUEMAL);
+                    final = final.Replace("{buyerEmail}", WebUtility.HtmlEncode(buyer.CUEMAL));
                 }
                 else
                 {
@@ -668,14 +669,14 @@ namespace EvviLin.Controllers
 
                 if (consignor != null)
                 {
-                    final = final.Replace("{consignorCompany}", consignor.CUCSRH);
-                    final = final.Replace("{consignorName}", consignor.CUNAME);
-                    final = final.Replace("{consignorAddress}", consignor.CUMAD1);
-                    final = final.Replace("{consignorCityStateZip}", consignor.CUMCTY + ", " + consignor.CUMSTA + " " + consignor.CUMZIP);
+                    final = final.Replace("{consignorCompany}", WebUtility.HtmlEncode(consignor.CUCSRH));
+                    final = final.Replace("{consignorName}", WebUtility.HtmlEncode(consignor.CUNAME));
+                    final = final.Replace("{consignorAddress}", WebUtility.HtmlEncode(consignor.CUMAD1));
+                    final = final.Replace("{consignorCityStateZip}", WebUtility.HtmlEncode(consignor.CUMCTY + ", " + consignor.CUMSTA + " " + consignor.CUMZIP));
                     final = final.Replace("{consignorPhone}", consignor.CUPHN_.ToString("(###) ###-####"));
                     final = final.Replace("{consignorFax}", consignor.CUFAX_.ToString("(###) ###-####"));
                     final = final.Replace("{consignorPhoneOther}", consignor.CUOPH_.ToString("(###) ###-####"));
-                    final = final.Replace("{consignorEmail}", consignor.CUEMAL.ToString());
+                    final = final.Replace("{consignorEmail}", WebUtility.HtmlEncode(consignor.CUEMAL.ToString()));
                 }
                 else
                 {
@@ -692,7 +693,7 @@ namespace EvviLin.Controllers
                 List<UploadFile> files = UploadFile.UploadFiles(companyId, equipment.CLASSID.Value, equipment.EQUIPMENTID, true);
                 if (files.Count > 0)
                 {
-                    final = final.Replace("{mainphoto}", "<img id='mainImage' style='width:410px;height:auto;' src='" + files[0].PublicUrl + "' alt='" + files[0].FileName + "' />");
+                    final = final.Replace("{mainphoto}", "<img id='mainImage' style='width:410px;height:auto;' src='" + WebUtility.HtmlEncode(files[0].PublicUrl) + "' alt='" + WebUtility.HtmlEncode(files[0].FileName) + "' />");
                     int i = 0;
                     string thumbnails = "<tr>";
                     foreach (UploadFile file in files)
@@ -701,7 +702,7 @@ namespace EvviLin.Controllers
                         {
                             i++;
 
-                            thumbnails = thumbnails + "<td><img class='subImage' style='width:100px;height:auto;' src='" + file.PublicUrl + "' alt='" + file.FileName + "' /></td>";
+                            thumbnails = thumbnails + "<td><img class='subImage' style='width:100px;height:auto;' src='" + WebUtility.HtmlEncode(file.PublicUrl) + "' alt='" + WebUtility.HtmlEncode(file.FileName) + "' /></td>";
                             if (i % 4 == 0)
                             {
                                 thumbnails = thumbnails + "</tr>";
@@ -721,15 +722,15 @@ namespace EvviLin.Controllers
                     final = final.Replace("{photos}", "<tr><td></td><td></td><td></td><td></td></tr>");
                 }
                 string specs = "";
-                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Serial Number</td><td>" + equipment.TRSERL.Trim() + "</td></tr>";
+                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Serial Number</td><td>" + WebUtility.HtmlEncode(equipment.TRSERL.Trim()) + "</td></tr>";
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Year</td><td>" + equipment.TRYEAR.ToString().Trim() + "</td></tr>";
-                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Make</td><td>" + equipment.TRMAKE.Trim() + "</td></tr>";
-                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Model</td><td>" + equipment.TRMODL.Trim() + "</td></tr>";
+                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Make</td><td>" + WebUtility.HtmlEncode(equipment.TRMAKE.Trim()) + "</td></tr>";
+                specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Model</td><td>" + WebUtility.HtmlEncode(equipment.TRMODL.Trim()) + "</td></tr>";
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Odometer</td><td>" + equipment.TRODMT.ToString() + "</td></tr>";
                 if (equipment.TRSAL_ > 0)
                 {
                     var sale = this.jq.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
-                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>" + sale.SACITY + ", " + sale.SAST + "</td></tr>";
+                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>" + WebUtility.HtmlEncode(sale.SACITY + ", " + sale.SAST) + "</td></tr>";
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>" + String.Format("{0:M/d/yyyy}", sale.SASLDT) + "</td></tr>";
                 }
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>" + String.Format("{0:C}", equipment.TRPRCE) + "</td></tr>";
@@ -750,11 +751,11 @@ namespace EvviLin.Controllers
                         specValue = eqSpec.SPECVALUE;
                     }
                     string specName = eqSpec.EQUIPMENTFIELD != null ? eqSpec.EQUIPMENTFIELD.FIELDNAME : "";
-                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>" + specName + "</td><td>" + specValue + "</td></tr>";
+                    specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>" + WebUtility.HtmlEncode(specName) + "</td><td>" + WebUtility.HtmlEncode(specValue) + "</td></tr>";
                 }
 
                 final = final.Replace("{specifications}", specs);
-                final = final.Replace("{description}", GetDescription(companyId, equipmentId, false));
+                final = final.Replace("{description}", WebUtility.HtmlEncode(GetDescription(companyId, equipmentId, false)));
                 sr.Close();
 
                 ApiEquipmentItem item = new ApiEquipmentItem(equipment.TRYEAR.ToString() + " " + equipment.TRMAKE.Trim() + " " + equipment.TRMODL.Trim(), "", final);
@@ -870,6 +871,8 @@ namespace EvviLin.Controllers
                     string[] newRows = copySerialNumbers.Split('|');
                     foreach (string s in newRows)
                     {
+                        // each copy is a record of its own, so the rows added before keep their values
+                        equipment = new DB2Equipment(equipment);
                         equipment.EquipVin1 = s.Split(',')[0];
                         equipment.EquipUnit = s.Split(',')[1];
                         int i = 0;
@@ -908,7 +911,7 @@ namespace EvviLin.Controllers
 
                         if (makeTransfer || eqpTran.TRSEQ_ != oldSeq)
                         {
-                            MovePhotos(oldFolder, newFolder, eqpTran.EQUIPMENTID, newId, oldSeq, eqpTran.TRSEQ_);
+                            MovePhotos(oldFolder, newFolder, EquipmentId, newId, oldSeq, eqpTran.TRSEQ_);
                         }
 
                         newDescription = UpdateDescription(CompanyId, int.Parse(equipId.Value.ToString()));
@@ -990,7 +993,7 @@ namespace EvviLin.Controllers
 
                     if (!String.IsNullOrWhiteSpace(status.ActivityDate))
                     {
-                        DateTime.TryParse(status.ActivityDate, out actDate);
+                        if (!DateTime.TryParse(status.ActivityDate, out actDate)) actDate = DateTime.Now;
                     }
 
                     EQPTRAN_STATUS newStatus = new EQPTRAN_STATUS
@@ -1229,11 +1232,11 @@ namespace EvviLin.Controllers
             Descr = eqpTrans.TRDESCR;
             if (includeQuotes == true)
             {
-                string type = jq.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE).TYCODE;
+                string type = jq.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE)?.TYCODE;
 
                 EQUIPMENTVIEW view = jq.EQUIPMENTVIEWs.Where(x => x.EQUIPMENTID == EquipmentId).SingleOrDefault();
                 Descr = Descr + "<br />Quotes: " + eqpTrans.TRLOWQ.ToString() + " - " + eqpTrans.TRHIQU.ToString();
-                Descr = Descr + "<br />Sale Info: #" + view.SASAL_ + " - " + view.SACITY.Trim() + ", " + view.SAST.Trim() + " - " + (view.SASLDT.HasValue ? view.SASLDT.Value.ToString("MM/dd/yyyy") : "");
+                Descr = Descr + "<br />Sale Info: #" + view?.SASAL_ + " - " + view?.SACITY.Trim() + ", " + view?.SAST.Trim() + " - " + (view?.SASLDT != null ? view.SASLDT.Value.ToString("MM/dd/yyyy") : "");
                 Descr = Descr + "<br />Notes: " + eqpTrans.TRNOTES;
                 Descr = Descr + "<br />Lot#: " + ((type != null && type.Trim() != "" && type != " ") ? type + " - " : "") + eqpTrans.TRLOT_;
             }

@@ -48,6 +48,7 @@ namespace EvviLin.Controllers
                 int iQueueCount = jq.EQPTRANs.Where(e => e.TRSAL_ == sale && e.TRSTAT != "D" && e.TRSTAT != "E").Count();
 
                 //EQPTRANs per queue
+                jq.Dispose();
                 jq = new EvreVia();
                 List<EQUIPMENTQUEUE2> qs = jq.Database.SqlQuery<EQUIPMENTQUEUE2>(sQuery).ToList();
                 if (qs.FirstOrDefault(e => e.QUEUEID == 13) != null) qs.FirstOrDefault(e => e.QUEUEID == 13).EQUIPMENTCOUNT = iQueueCount;
@@ -61,7 +62,7 @@ namespace EvviLin.Controllers
                 file.WriteLine(DateTime.Now.ToString() + ": " + ex.InnerException?.ToString());
                 file.Close();
                 file.Dispose();
-                return null;
+                throw;
             }
         }
     }

@@ -18,7 +18,7 @@ namespace EvviLin.Controllers
             try
             {
                 db = new EvreVia();
-                return db.FIELDSPECS.Where(i => (i.EQUIPMENTID == id && (i.ACTIVE == "Y" || i.MISCID!=null))).OrderBy(i=>i.ORDERBY).AsEnumerable();
+                return db.FIELDSPECS.Where(i => (i.EQUIPMENTID == id && (i.ACTIVE == "Y" || i.MISCID!=null))).OrderBy(i=>i.ORDERBY).ToList();
             }
             catch (Exception ex)
             {

@@ -37,7 +37,7 @@ namespace EvviLin.Controllers
                     UploadFile file = new UploadFile();
                     file.ClassId = classId;
                     file.EquipmentId = equipmentId;
-                    file.File = File.ReadAllBytes(rootPath + "/" + file1).ToString();
+                    file.File = Convert.ToBase64String(File.ReadAllBytes(rootPath + "/" + file1));
                     return new HttpResponseMessage()
                     {
                         Content = new StringContent("File uploaded.")
@@ -49,11 +49,18 @@ namespace EvviLin.Controllers
         [HttpPost]
         public UploadFile Upload(int CompanyId, UploadFile uploadfile) 
         {
-            StreamWriter file0 = new StreamWriter("c:\\temp\\logs\\photo.txt", true);
-            file0.WriteLine("Reached the upload method");
-            file0.WriteLine(string.Format("CompanyID: {0}", CompanyId));            
-            file0.Close();
-            file0.Dispose();
+            // a log folder that is missing or not writable leaves the entry out, not the upload
+            try
+            {
+                StreamWriter file0 = new StreamWriter("c:\\temp\\logs\\photo.txt", true);
+                file0.WriteLine("Reached the upload method");
+                file0.WriteLine(string.Format("CompanyID: {0}", CompanyId));            
+                file0.Close();
+                file0.Dispose();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+            }
 
             try
             { 
@@ -102,7 +109,7 @@ namespace EvviLin.Controllers
                 file.WriteLine("Boo failure");
                 file.Close();
                 file.Dispose();
-                return null;
+                throw;
             }
         }
 
@@ -164,7 +171,7 @@ namespace EvviLin.Controllers
         {
             byte[] imageData;
             UPLOAD upload = db.UPLOADs.SingleOrDefault(i => i.UPLOADID == id);
-            if (upload != null)
+            if (upload != null && upload.FILEPATH != null)
             {
                 if (upload.FILEPATH != null && upload.FILEPATH.Contains("https"))
                 {
@@ -173,7 +180,7 @@ namespace EvviLin.Controllers
                     return s3message;
                 }
                 else
-                    imageData = File.ReadAllBytes(upload.FILEPATH);
+                    imageData = File.ReadAllBytes(upload.FILEPATH.Replace(".jpg", "_tn.jpg"));
             }
             else
                 imageData = File.ReadAllBytes(HostingEnvironment.MapPath("~/images/thumbnotfound.jpg"));

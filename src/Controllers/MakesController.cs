@@ -14,7 +14,7 @@ namespace EvviLin.Controllers {
             try {
                 db = new EvreVia();
                 EQPCLA eqpclass = db.EQPCLAS.SingleOrDefault(i => i.CLASSID == classId);
-                return db.EQPMAKEs.Where(i => (i.MKCLAS.Trim() == eqpclass.CLASS && i.MKSTFG == "")).OrderBy(i => i.MKDESC);
+                return db.EQPMAKEs.Where(i => (i.MKCLAS.Trim() == eqpclass.CLASS && i.MKSTFG == "")).OrderBy(i => i.MKDESC).ToList();
                 }
             catch (Exception e) {
                 StreamWriter sr = new StreamWriter("c:\\temp\\logs\\error.txt", true);

@@ -98,7 +98,7 @@ namespace EvviLin.Controllers
                     int am = 0;
                     int.TryParse(so, out am);
                     var v = queueField.ElementAt(Math.Abs(am)).EQUIPMENTFIELD.ToUpper().Replace("#", "_");
-                    var so_type = am > 0 ? "ASC" : "DESC";
+                    var so_type = so.StartsWith("-") ? "DESC" : "ASC";
                     orderBy.Append(string.Format("{0} {1},", v, so_type));
 
                 }
@@ -116,7 +116,7 @@ namespace EvviLin.Controllers
                     orderBy.Append(string.Format("{0} {1},", v, so_type));
                 }
 
-                Equipment = Equipment.AsQueryable().OrderBy(orderBy.ToString().TrimEnd(','));
+                if (orderBy.Length > 0) Equipment = Equipment.AsQueryable().OrderBy(orderBy.ToString().TrimEnd(','));
             }
             ViewBag.QueueName = queue.QUEUE;
             ViewBag.QueueFields = queueField.ToList();

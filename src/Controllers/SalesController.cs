@@ -27,7 +27,7 @@ namespace EvviLin.Controllers
                 file.WriteLine(DateTime.Now.ToString() + ": " + ex.ToString());
                 file.Close();
                 file.Dispose();
-                return null;
+                throw;
             }
         }
 

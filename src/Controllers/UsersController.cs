@@ -33,7 +33,7 @@ namespace EvviLin.Controllers
         [HttpGet]
         public EvviLin.Models.Central.USER GetBUser()
         {
-            EvviLin.Models.Central.CentralEntities jqq = new EvviLin.Models.Central.CentralEntities();
+            using EvviLin.Models.Central.CentralEntities jqq = new EvviLin.Models.Central.CentralEntities();
             EvviLin.Models.Central.USER testUser = AuthorizedUser;
             
             return jqq.USERs.SingleOrDefault(i => i.USERID == testUser.USERID);
@@ -52,6 +52,10 @@ namespace EvviLin.Controllers
                     throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
                 }
                 return user;
+            }
+            catch (HttpResponseException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
@@ -98,6 +102,8 @@ namespace EvviLin.Controllers
                         {
                             return "edit";
                         }
+                        // neither assigned to nor entered by this user
+                        return "readonly";
                     }
                 }
                 

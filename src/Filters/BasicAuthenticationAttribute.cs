@@ -73,7 +73,7 @@ namespace EvviLin
                 {
                     return user.KEYWORD == password ? user : null;
                 }
-                PrincipalContext context = new PrincipalContext(ContextType.Domain, "corp.example");
+                using PrincipalContext context = new PrincipalContext(ContextType.Domain, "corp.example");
                 return context.ValidateCredentials(username, password, ContextOptions.Negotiate) ? user : null;
             }
         }

@@ -56,8 +56,7 @@ namespace EvviLin.Models
     /// </summary>
     public class DB2EquipmentCollection : CollectionBase
     {
-        // Add stores a copy, so one record can be changed and added again.
-        public int Add(DB2Equipment item) { return List.Add(new DB2Equipment(item)); }
+        public int Add(DB2Equipment item) { return List.Add(item); }
 
         public DB2Equipment this[int index]
         {

@@ -560,9 +560,9 @@ namespace EvviLin.Models
     public class Db2CreditorCollection : CollectionBase
     {
         /// <summary>
-        /// A typed wrapper over CollectionBase. Only Add stores a copy. Insert and the indexer
-        /// setter store the caller's own instance, so later edits to that instance show up in the
-        /// list.
+        /// A typed wrapper over CollectionBase. Add, Insert and the indexer setter store the
+        /// caller's own instance, so Remove, Contains and IndexOf find it, and later edits to that
+        /// instance show up in the list.
         /// </summary>
         public Db2CreditorCollection()
         {
@@ -570,7 +570,7 @@ namespace EvviLin.Models
 
 
         // Add
-        public int Add(Db2CreditorRecord item) { return List.Add(new Db2CreditorRecord(item)); }
+        public int Add(Db2CreditorRecord item) { return List.Add(item); }
 
         //Insert
         public void Insert(int index, Db2CreditorRecord item) { List.Insert(index, item); }
@@ -594,7 +594,7 @@ namespace EvviLin.Models
         public Db2CreditorRecord this[int index]
         {
             get { return (Db2CreditorRecord)List[index]; }
-            // Stores the given reference without copying, unlike Add. A null is accepted here, and
+            // Stores the given reference without copying, as Add does. A null is accepted here, and
             // the getter then returns null.
             set { List[index] = value; }
         }

@@ -572,8 +572,8 @@ namespace EvviLin.Models
     public class Db2CustomerCollection : CollectionBase
     {
         /// <summary>
-        /// A typed wrapper over CollectionBase. Add stores a copy, while Insert and the indexer
-        /// setter store the caller's own reference.
+        /// A typed wrapper over CollectionBase. Add, Insert and the indexer setter store the
+        /// caller's own reference, so Remove, Contains and IndexOf find it.
         /// </summary>
         public Db2CustomerCollection()
         {
@@ -581,7 +581,7 @@ namespace EvviLin.Models
 
 
         // Add
-        public int Add(Db2CustomerRecord item) { return List.Add(new Db2CustomerRecord(item)); }
+        public int Add(Db2CustomerRecord item) { return List.Add(item); }
 
         //Insert
         public void Insert(int index, Db2CustomerRecord item) { List.Insert(index, item); }

@@ -81,22 +81,28 @@ namespace EvviLin.Models
         /// </summary>
         public static EQPTRAN_STATUS AddStatus(int companyId, EquipmentStatus status)
         {
-            EvreVia db = new EvreVia();
+            using EvreVia db = new EvreVia();
 
             string userName = status.UserName;
             // The user name match ignores case. SingleOrDefault throws if more than one user
             // matches, and no match leaves null, so the name must match exactly one user.
             int userId = db.USERs.SingleOrDefault(i => i.USERNAME.ToLower() == userName.ToLower()).USERID;
 
-            // Appends to the log file on each call. The folder must already exist, or the
-            // constructor throws before the status is saved.
-            System.IO.StreamWriter logFile = new System.IO.StreamWriter("c:\\temp\\logs\\error.txt", true);
-            logFile.WriteLine(DateTime.Now.ToString() + ": ADD STATUS");
-            logFile.WriteLine("Equipment ID: " + status.EquipmentId.ToString());
-            logFile.WriteLine("User ID: " + userId.ToString());
-            logFile.WriteLine("Assigned To: " + status.AssignedTo.ToString());
-            logFile.WriteLine("Activity Date: " + status.ActivityDate);
-            logFile.Close();
+            // Appends to the log file on each call. A log folder that is missing or not writable
+            // leaves the entry out; the status is saved all the same.
+            try
+            {
+                System.IO.StreamWriter logFile = new System.IO.StreamWriter("c:\\temp\\logs\\error.txt", true);
+                logFile.WriteLine(DateTime.Now.ToString() + ": ADD STATUS");
+                logFile.WriteLine("Equipment ID: " + status.EquipmentId.ToString());
+                logFile.WriteLine("User ID: " + userId.ToString());
+                logFile.WriteLine("Assigned To: " + status.AssignedTo.ToString());
+                logFile.WriteLine("Activity Date: " + status.ActivityDate);
+                logFile.Close();
+            }
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
+            {
+            }
 
             EQPTRAN_STATUS newStatus = new EQPTRAN_STATUS
             {

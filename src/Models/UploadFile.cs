@@ -32,12 +32,18 @@ namespace EvviLin.Models
             // There are no separate thumbnails; thumb links match the full image links.
             this.ThumbUrl = this.FileUrl;
             this.PublicThumbUrl = this.PublicUrl;
-            // Appends to the photo log on every construction, so this directory must exist or the
-            // constructor throws.
-            StreamWriter log = new StreamWriter("c:\\temp\\logs\\photos.txt", true);
-            log.WriteLine(DateTime.Now.ToString() + ": [File Url]: ");
-            log.Close();
-            log.Dispose();
+            // Appends to the photo log on every construction; a log folder that is missing or not
+            // writable leaves the entry out.
+            try
+            {
+                StreamWriter log = new StreamWriter("c:\\temp\\logs\\photos.txt", true);
+                log.WriteLine(DateTime.Now.ToString() + ": [File Url]: ");
+                log.Close();
+                log.Dispose();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+            }
 
         }
         public int ClassId { get; set; }
@@ -71,7 +77,7 @@ namespace EvviLin.Models
         /// </summary>
         public static List<UploadFile> UploadFiles(int companyId, int classId, int equipmentId, bool TMIlive=false)
         {
-            EvreVia db = new EvreVia();
+            using EvreVia db = new EvreVia();
             // The query runs when the foreach below enumerates it.
             var uploads = db.UPLOADs.Where(i => i.EQUIPMENTID == equipmentId).OrderBy(i => i.ORDERBY);
 

@@ -289,8 +289,8 @@ namespace EvviLin.Reports
         }
 
         /// <summary>
-        /// Each detail section is one card. Its 4.8 in height inside a Letter page with 0.5 in
-        /// margins gives one card per page.
+        /// Each detail section is one card, 4.8 in high, and breaks the page after it: one card per
+        /// Letter page with 0.5 in margins.
         /// </summary>
         private void InitializeComponent()
         {
@@ -310,7 +310,7 @@ namespace EvviLin.Reports
             this.textBox1,
             this.textBox2});
             this.detail.Name = "detail";
-            this.detail.PageBreak = Telerik.Reporting.PageBreak.None;
+            this.detail.PageBreak = Telerik.Reporting.PageBreak.After;
             // 
             // textBox18
             // 
