@@ -9,7 +9,7 @@ namespace EvviLin.Controllers
     [BasicAuthentication]
     public class BaseController : ApiController
     {
-        protected EvreVia jq;
+        protected EvreVia context;
         protected EvreVia db;
 
 
@@ -17,7 +17,7 @@ namespace EvviLin.Controllers
         protected override void Initialize(System.Web.Http.Controllers.HttpControllerContext controllerContext)
         {
             var companyId = controllerContext.Request.RequestUri.Query.Replace("?", "").Split('&').Where(x => x.ToLower().Contains("companyid")).ToArray();
-            jq = new EvreVia();
+            context = new EvreVia();
             base.Initialize(controllerContext);
         }
 

@@ -20,8 +20,8 @@ namespace EvviLin.Controllers
                 // being stored in upper case. First and last name match by prefix, while company
                 // and "FIRST LAST" match anywhere. A null name throws, and the caller gets the
                 // error.
-                return jq.EQPRGSTs.Where(e => e.RGSAL_ == sale && (e.RGFNAME != null && e.RGFNAME.StartsWith(name.ToUpper()) || e.RGLNAME != null && e.RGLNAME.StartsWith(name.ToUpper()) || e.RGCMPY != null && e.RGCMPY.Contains(name.ToUpper()) || (e.RGFNAME != null && e.RGLNAME != null && (e.RGFNAME + " " + e.RGLNAME).Contains(name.ToUpper()))))
-                    .Where(b => jq.EQPTRANs.Where(t => t.TRBID_ == b.RGBID_ && t.TRSAL_ == sale).Count() > 0)
+                return context.EQPRGSTs.Where(e => e.RGSAL_ == sale && (e.RGFNAME != null && e.RGFNAME.StartsWith(name.ToUpper()) || e.RGLNAME != null && e.RGLNAME.StartsWith(name.ToUpper()) || e.RGCMPY != null && e.RGCMPY.Contains(name.ToUpper()) || (e.RGFNAME != null && e.RGLNAME != null && (e.RGFNAME + " " + e.RGLNAME).Contains(name.ToUpper()))))
+                    .Where(b => context.EQPTRANs.Where(t => t.TRBID_ == b.RGBID_ && t.TRSAL_ == sale).Count() > 0)
                     .Select(g => new BUYERSEARCH { RGBID = g.RGBID_, RGFNAME = g.RGFNAME ?? "", RGLNAME = g.RGLNAME ?? "", RGCMPY = g.RGCMPY ?? "", RGSAL = g.RGSAL_ })
                     .Distinct()
                     .ToList();
@@ -37,24 +37,24 @@ namespace EvviLin.Controllers
         {
             // Counts only units with an empty TRSTAT, so a null TRSTAT is not counted. ORDERBY
             // must be below 65, the same cut used in GetVINList.
-            return jq.CHECKINs.Where(c => c.TRSTAT == "" && c.TRSAL_ == salenum && c.ORDERBY < 65).Count();
+            return context.CHECKINs.Where(c => c.TRSTAT == "" && c.TRSAL_ == salenum && c.ORDERBY < 65).Count();
         
         }
 
         [HttpGet]
         public List<CHECKIN> GetVINList(decimal salenum, string VIN)
         {
-            // Replaces the context held in jq for this request before the query runs.
-            jq = new EvviLin.Models.EvreVia();
+            // Replaces the context made for this request before the query runs.
+            context = new EvviLin.Models.EvreVia();
             // Matches the text anywhere in the VIN or the unit number, ignoring case, so "12"
             // finds every unit that contains 12 in either field.
-            return jq.CHECKINs.Where(c => c.ORDERBY < 65 && (c.VIN.ToUpper().Contains(VIN.ToUpper()) || c.UNIT_NUMBER.ToUpper().Contains(VIN.ToUpper())) && c.TRSAL_ == salenum)
+            return context.CHECKINs.Where(c => c.ORDERBY < 65 && (c.VIN.ToUpper().Contains(VIN.ToUpper()) || c.UNIT_NUMBER.ToUpper().Contains(VIN.ToUpper())) && c.TRSAL_ == salenum)
                 .OrderBy(c => c.TYPE).ThenBy(c => c.LOT_NUMBER).ToList();
         }
         //Get Buyer Holds
         public HttpResponseMessage GetBuyersOnHold(int companyId, int sale)
         {
-            IQueryable<BUYERHOLD> buyerHolds = jq.BUYERHOLDs.Where(b => b.TRSAL_ == sale);
+            IQueryable<BUYERHOLD> buyerHolds = context.BUYERHOLDs.Where(b => b.TRSAL_ == sale);
 
             // Gives one row per bid number and buyer name pair, so a bid number stored under two
             // names appears twice.
@@ -67,7 +67,7 @@ namespace EvviLin.Controllers
 
         public HttpResponseMessage GetBuyersOnHoldList(int companyId, int sale, string bidNumbers)
         {
-            IQueryable<BUYERHOLD> buyerHolds = jq.BUYERHOLDs.Where(b => b.TRSAL_ == sale);
+            IQueryable<BUYERHOLD> buyerHolds = context.BUYERHOLDs.Where(b => b.TRSAL_ == sale);
 
             // Each comma-separated entry must parse as a decimal, so "12, 15" works but "12,,15"
             // or "12,a" throws. Null, empty or whitespace-only input gives NotFound.

@@ -30,7 +30,7 @@ namespace EvviLin.Controllers
 
             if (typeLow > 0)
             {
-                cds = (from ei in jq.EQUIPMENTINFOes
+                cds = (from ei in context.EQUIPMENTINFOes
                        where ei.SASAL_ == (decimal?)SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).ToList();
@@ -38,7 +38,7 @@ namespace EvviLin.Controllers
             }
             else
             {
-                cds = (from ei in jq.EQUIPMENTINFOes
+                cds = (from ei in context.EQUIPMENTINFOes
                        where ei.SASAL_ == (decimal?)SaleNumber
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).ToList();
@@ -80,7 +80,7 @@ namespace EvviLin.Controllers
 
             if (typeLow > 0)
             {
-                foundCds = (from ei in jq.EQUIPMENTINFOes
+                foundCds = (from ei in context.EQUIPMENTINFOes
                        where ei.SASAL_ == (decimal?)SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).Count();
@@ -88,7 +88,7 @@ namespace EvviLin.Controllers
             }
             else
             {
-                foundCds = (from ei in jq.EQUIPMENTINFOes
+                foundCds = (from ei in context.EQUIPMENTINFOes
                        where ei.SASAL_ == (decimal?)SaleNumber
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).Count();

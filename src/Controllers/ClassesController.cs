@@ -14,12 +14,12 @@ namespace EvviLin.Controllers
         public IEnumerable<EQPCLA> GetAll(int companyId, int? typeId = null)
         {
             // companyId is accepted but not used by any of the queries in this controller.
-            jq = new EvreVia();
+            context = new EvreVia();
             if (typeId.HasValue)
             {
                 // Queries are returned unexecuted, so filtering and ordering run in the database
                 // when the result is enumerated, using the context assigned just above.
-                return jq.EQPCLAS.Where(i => i.CLSTFG.Trim() == "" &&
+                return context.EQPCLAS.Where(i => i.CLSTFG.Trim() == "" &&
                                              i.TYPEID == typeId &&
                                              i.CLDSPL == "Y")
                                  .OrderBy(i => i.CLSTFG)
@@ -30,7 +30,7 @@ namespace EvviLin.Controllers
             {
                 // EQPTYPE is loaded eagerly only when no type filter is given; the typed branch
                 // returns classes without it.
-                return jq.EQPCLAS.Include(i => i.EQPTYPE)
+                return context.EQPCLAS.Include(i => i.EQPTYPE)
                                  .Where(i => i.CLSTFG.Trim() == "" &&
                                              i.CLDSPL == "Y")
                                  .OrderBy(i => i.CLSTFG)
@@ -42,17 +42,17 @@ namespace EvviLin.Controllers
         // GET api/<controller>/5
         public EQPCLA Get(int companyId, int classId)
         {
-            jq = new EvreVia();
+            context = new EvreVia();
             // SingleOrDefault gives null for an unknown id and throws if more than one class
             // shares the id.
-            return jq.EQPCLAS.SingleOrDefault(i => i.CLASSID == classId);
+            return context.EQPCLAS.SingleOrDefault(i => i.CLASSID == classId);
         }
 
         // GET api/<controller>
         [HttpGet]
         public IEnumerable<EQPCLA> Search(int companyId, string view, int? id)
         {
-            jq = new EvreVia();
+            context = new EvreVia();
             // Without an id, view is ignored and every active, displayable class is returned.
             if (id.HasValue)
             {
@@ -61,11 +61,11 @@ namespace EvviLin.Controllers
                 {
                     case "manufacturer":
                         // If no make matches, no class is made by it.
-                        make = jq.EQPMAKEs.SingleOrDefault(i => i.MAKEID == id.Value);
+                        make = context.EQPMAKEs.SingleOrDefault(i => i.MAKEID == id.Value);
                         if (make == null) return Enumerable.Empty<EQPCLA>();
                         // Several EQPTRAN rows can point to the same class, so Distinct collapses
                         // them before ordering.
-                        return jq.EQPTRANs.Include("EQPCLAS").
+                        return context.EQPTRANs.Include("EQPCLAS").
                                            Where(i => i.EQPCLA.CLSTFG.Trim() == "" &&
                                                       i.TRMAKE == make.MKCODE &&
                                                       i.EQPCLA.CLDSPL == "Y").
@@ -74,7 +74,7 @@ namespace EvviLin.Controllers
                                            ThenBy(i => i.CLTYPE).
                                            ThenBy(i => i.CLASS);
                     case "type":
-                        return jq.EQPCLAS.Where(i => i.CLSTFG.Trim() == "" &&
+                        return context.EQPCLAS.Where(i => i.CLSTFG.Trim() == "" &&
                                                      i.TYPEID == id &&
                                                      i.CLDSPL == "Y")
                                          .OrderBy(i => i.CLSTFG)
@@ -83,7 +83,7 @@ namespace EvviLin.Controllers
                     // An unrecognised view ignores id and returns the same unfiltered list as a
                     // call without id.
                     default:
-                        return jq.EQPCLAS.Include(i => i.EQPTYPE).
+                        return context.EQPCLAS.Include(i => i.EQPTYPE).
                                           Where(i => i.CLSTFG.Trim() == "" &&
                                                      i.CLDSPL == "Y").
                                           OrderBy(i => i.CLSTFG).
@@ -93,7 +93,7 @@ namespace EvviLin.Controllers
             }
             else
             {
-                return jq.EQPCLAS.Include(i => i.EQPTYPE).
+                return context.EQPCLAS.Include(i => i.EQPTYPE).
                                   Where(i => i.CLSTFG.Trim() == "" &&
                                              i.CLDSPL == "Y").
                                   OrderBy(i => i.CLSTFG).

@@ -17,11 +17,11 @@ namespace EvviLin.Controllers
         {
             try
             {
-                // This fresh context replaces jq and is disposed in Dispose below.
-                jq = new EvreVia();
+                // This fresh context replaces the one made in Initialize and is disposed in Dispose below.
+                context = new EvreVia();
                 // Active codes have an empty status. The query is deferred, so errors raised while
                 // it is enumerated are not caught here.
-                return jq.PCPCMTBs.Where(i => i.PCSTAT == "").OrderBy(i => i.PCCMMC).AsEnumerable();
+                return context.PCPCMTBs.Where(i => i.PCSTAT == "").OrderBy(i => i.PCCMMC).AsEnumerable();
             }
             catch (Exception e)
             {
@@ -34,7 +34,7 @@ namespace EvviLin.Controllers
         }
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
 

@@ -22,8 +22,8 @@ namespace EvviLin.Controllers
                 // The cutoff is the first day of the current month, three years back, so the
                 // window runs up to about three years and one month.
                 DateTime threeYearsAgo = new DateTime(DateTime.Now.Year - 3, DateTime.Now.Month, 1);
-                var qry = from c in jq.EQPCHDRs
-                          join s in jq.EQPSALEs on c.EHSAL_ equals s.SASAL_
+                var qry = from c in context.EQPCHDRs
+                          join s in context.EQPSALEs on c.EHSAL_ equals s.SASAL_
                           where s.SASLDT >= threeYearsAgo select c;
                 // Only records whose status flag is blank or "E" are kept, ignoring surrounding
                 // spaces.
@@ -121,14 +121,14 @@ namespace EvviLin.Controllers
         {
             if (sale > 0)
             {
-                return (from i in jq.EQPCHDRs
+                return (from i in context.EQPCHDRs
                         where i.EHCSGN == id && i.EHDCNT == contactId && i.EHSAL_ == sale && (i.EHSTFG.Trim() == "" || i.EHSTFG.Trim().ToUpper() == "E")
                         orderby i.CONSIGNORID descending
                         select i).FirstOrDefault();
             }
             else
             {
-                return (from i in jq.EQPCHDRs
+                return (from i in context.EQPCHDRs
                         where i.EHCSGN == id && i.EHDCNT == contactId && (i.EHSTFG.Trim() == "" || i.EHSTFG.Trim().ToUpper() == "E")
                         orderby i.CONSIGNORID descending
                         select i).FirstOrDefault();

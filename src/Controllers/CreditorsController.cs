@@ -15,7 +15,7 @@ namespace EvviLin.Controllers
         {
             try
             {
-                var query = from c in jq.PCPCRDTs
+                var query = from c in context.PCPCRDTs
                             select c;
                 // Only rows whose CRSTFG is blank after trimming are searchable.
                 query = query.Where(c => c.CRSTFG.Trim() == "");
@@ -88,7 +88,7 @@ namespace EvviLin.Controllers
         public PCPCRDT Get(int id, int contactId, int companyId)
         {
             // SingleOrDefault throws if more than one row shares this number and contact pair.
-            var item = jq.PCPCRDTs.SingleOrDefault(p => p.CRCRDT == id && p.CRCNTC == contactId);
+            var item = context.PCPCRDTs.SingleOrDefault(p => p.CRCRDT == id && p.CRCNTC == contactId);
             if (item == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -98,7 +98,7 @@ namespace EvviLin.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
     }

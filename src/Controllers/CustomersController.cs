@@ -15,7 +15,7 @@ namespace EvviLin.Controllers
         {
             try
             {
-                var query = from c in jq.EQPCUSTs
+                var query = from c in context.EQPCUSTs
                             select c;
                 // Rows with a non-blank CUSTFG are excluded, and so are rows whose region trims to
                 // "INACT".
@@ -90,7 +90,7 @@ namespace EvviLin.Controllers
         public EQPCUST Get(int id, int contactId, int companyId)
         {
             // FirstOrDefault returns the first match if several rows share a number and contact.
-            var item = jq.EQPCUSTs.FirstOrDefault(e => e.CUCUST == id && e.CUCNTC == contactId);
+            var item = context.EQPCUSTs.FirstOrDefault(e => e.CUCUST == id && e.CUCNTC == contactId);
             if (item == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -101,7 +101,7 @@ namespace EvviLin.Controllers
         [HttpGet]
         public EQPCUST Get(int id, int companyId)
         {
-            var item = jq.EQPCUSTs.FirstOrDefault(e => e.CUCUST == id);
+            var item = context.EQPCUSTs.FirstOrDefault(e => e.CUCUST == id);
             if (item == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -111,7 +111,7 @@ namespace EvviLin.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
     }

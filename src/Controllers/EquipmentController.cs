@@ -32,9 +32,9 @@ namespace EvviLin.Controllers
             {
                 foreach (int id in equipIds)
                 {
-                    jq.EQPTRANs.FirstOrDefault(e => e.EQUIPMENTID == id).TREXF2 = "";
+                    context.EQPTRANs.FirstOrDefault(e => e.EQUIPMENTID == id).TREXF2 = "";
                 }
-                jq.SaveChanges();
+                context.SaveChanges();
                 return "true";
             }
             catch (Exception ex)
@@ -55,7 +55,7 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<EQUIPMENTVIEW> GetPagedQueue(int companyId, int queueId, int sale, string sort, string filter, string page, bool allReps = true)
         {
-            jq = new EvreVia();
+            context = new EvreVia();
 
             IEnumerable<QUEUE_EQUIPMENTFIELD> QFields = new EquipmentFieldsController().ForList(0, queueId, companyId);
             IQueryable<EQUIPMENTVIEW> eqpTrans = new EquipmentController().GetEquipmentForQueue(companyId, queueId, sale, allReps);
@@ -133,16 +133,16 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
+                context = new EvreVia();
 
-                IQueryable<EQUIPMENTVIEW> eqpTrans = jq.EQUIPMENTVIEWs.Select(c => c);
+                IQueryable<EQUIPMENTVIEW> eqpTrans = context.EQUIPMENTVIEWs.Select(c => c);
                 eqpTrans = eqpTrans.Where(i => i.QUEUEID.HasValue && queueId.Contains(i.QUEUEID.Value));
                 if (!allReps)
                 {
                     string initials = "---";
-                    if (this.jq.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID) != null)
+                    if (this.context.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID) != null)
                     {
-                        initials = this.jq.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID).SLINIT;
+                        initials = this.context.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID).SLINIT;
                     }
 
                     eqpTrans = eqpTrans.Where(i => i.TRSLSM == initials);
@@ -175,9 +175,9 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
+                context = new EvreVia();
 
-                IQueryable<EQUIPMENTVIEW> eqpTrans = jq.EQUIPMENTVIEWs.Select(c => c);
+                IQueryable<EQUIPMENTVIEW> eqpTrans = context.EQUIPMENTVIEWs.Select(c => c);
                 if (queueId != 13)
                 {
                     eqpTrans = eqpTrans.Where(i => i.QUEUEID == queueId);
@@ -190,9 +190,9 @@ namespace EvviLin.Controllers
                 if (!allReps)
                 {
                     string initials = "---";
-                    if (this.jq.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID) != null)
+                    if (this.context.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID) != null)
                     {
-                        initials = this.jq.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID).SLINIT;
+                        initials = this.context.EQPSLMS.SingleOrDefault(i => i.USERID == AuthorizedUser.USERID).SLINIT;
                     }
 
                     eqpTrans = eqpTrans.Where(i => i.TRSLSM == initials);
@@ -221,8 +221,8 @@ namespace EvviLin.Controllers
         [HttpGet]
         public EQPTRAN GetHeader(int id, int companyId)
         {
-            jq = new EvreVia();
-            return jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == id);
+            context = new EvreVia();
+            return context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == id);
         }
 
         [HttpGet]
@@ -230,10 +230,10 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
+                context = new EvreVia();
 
-                var make = jq.EQPMAKEs.SingleOrDefault(i => i.MAKEID == makeId);
-                var query = jq.EQPTRANs.Where(i => i.TRMAKE == make.MKCODE).GroupBy(i => i.TRYEAR);
+                var make = context.EQPMAKEs.SingleOrDefault(i => i.MAKEID == makeId);
+                var query = context.EQPTRANs.Where(i => i.TRMAKE == make.MKCODE).GroupBy(i => i.TRYEAR);
 
                 return query.Select(i => new
                 {
@@ -413,7 +413,7 @@ namespace EvviLin.Controllers
 
         public IQueryable<EQUIPMENTSEARCH> BuildSearchQuery(JObject values, bool sold, int trtype)
         {
-            IQueryable<EQUIPMENTSEARCH> eqpTrans = this.jq.EQUIPMENTSEARCHes.Where(c => c.TRTYPE == trtype);
+            IQueryable<EQUIPMENTSEARCH> eqpTrans = this.context.EQUIPMENTSEARCHes.Where(c => c.TRTYPE == trtype);
 
             if (sold)
             {
@@ -458,8 +458,8 @@ namespace EvviLin.Controllers
         [HttpGet]
         public EQUIPMENTSEARCH GetResultItem(int companyId, int equipmentId)
         {
-            jq = new EvreVia();
-            return jq.EQUIPMENTSEARCHes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
+            context = new EvreVia();
+            return context.EQUIPMENTSEARCHes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
         }
 
         [HttpGet]
@@ -467,7 +467,7 @@ namespace EvviLin.Controllers
         {
             try
             {
-                var equipment = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
+                var equipment = context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
 
                 using StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("~/Content/Info.htm"));
                 string final = sr.ReadToEnd();
@@ -479,7 +479,7 @@ namespace EvviLin.Controllers
                 string editItemStr = "EditItem(" + equipment.TRTYPE + ", " + equipment.CLASSID + ", 'Class Description', " + equipment.EQUIPMENTID + ", " + equipment.TRSAL_ + ", " + equipment.TRCSGN + ", " + equipment.TRCNTC + ", " + equipment.TRCRDN + ", " + equipment.TRCRDC + ", " + equipment.TRBYR_ + ", " + equipment.TRBCNT + ", true)";
                 final = final.Replace("{edititem}", editItemStr);
 
-                var buyer = this.jq.EQPCUSTs.FirstOrDefault(b => b.CUSTOMERID == equipment.TRBYR_);
+                var buyer = this.context.EQPCUSTs.FirstOrDefault(b => b.CUSTOMERID == equipment.TRBYR_);
                 if (buyer != null)
                 {
                     final = final.Replace("{buyerCompanyName}", WebUtility.HtmlEncode(buyer.CUNAME));
@@ -497,7 +497,7 @@ namespace EvviLin.Controllers
                     final = final.Replace("{buyerPhone}", "");
                 }
 
-                var consignor = this.jq.EQPCHDRs.FirstOrDefault(s => s.EHCSGN == equipment.TRCSGN);
+                var consignor = this.context.EQPCHDRs.FirstOrDefault(s => s.EHCSGN == equipment.TRCSGN);
 
                 if (consignor != null)
                 {
@@ -564,13 +564,13 @@ namespace EvviLin.Controllers
 
                 if (equipment.TRSAL_ > 0)
                 {
-                    var sale = this.jq.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
+                    var sale = this.context.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>" + WebUtility.HtmlEncode(sale.SACITY + ", " + sale.SAST) + "</td></tr>";
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>" + String.Format("{0:M/d/yyyy}", sale.SASLDT) + "</td></tr>";
                 }
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>" + String.Format("{0:C}", equipment.TRPRCE) + "</td></tr>";
-                jq.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
-                foreach (EQUIPMENT_SPEC eqSpec in jq.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
+                context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
+                foreach (EQUIPMENT_SPEC eqSpec in context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
                 {
                     string specValue = "";
                     if (eqSpec.SPECID.HasValue)
@@ -609,8 +609,8 @@ namespace EvviLin.Controllers
         {
             try
             {
-                var equipment = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
-                var info = jq.EQUIPMENTINFOes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
+                var equipment = context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
+                var info = context.EQUIPMENTINFOes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
 
                 using StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("~/Content/Details.htm"));
                 string final = sr.ReadToEnd();
@@ -638,7 +638,7 @@ namespace EvviLin.Controllers
                 string editItemStr = "EditItem(" + equipment.TRTYPE + ", " + equipment.CLASSID + ", '" + info.TRCLAS + "', " + equipment.EQUIPMENTID + ", " + equipment.TRSAL_ + ", " + equipment.TRCSGN + ", " + equipment.TRCNTC + ", " + equipment.TRCRDN + ", " + equipment.TRCRDC + ", " + equipment.TRBYR_ + ", " + equipment.TRBCNT + ", true)";
                 final = final.Replace("{edititem}", editItemStr);
 
-                var buyer = this.jq.EQPCUSTs.FirstOrDefault(b => b.CUCUST == equipment.TRBYR_ && b.CUCNTC == equipment.TRBCNT);
+                var buyer = this.context.EQPCUSTs.FirstOrDefault(b => b.CUCUST == equipment.TRBYR_ && b.CUCNTC == equipment.TRBCNT);
 
                 if (buyer != null)
                 {
@@ -665,7 +665,7 @@ namespace EvviLin.Controllers
                     final = final.Replace("{buyerEmail}", "");
                 }
 
-                var consignor = this.jq.EQPCUSTs.FirstOrDefault(s => s.CUCUST == equipment.TRCSGN && s.CUCNTC == equipment.TRCNTC);
+                var consignor = this.context.EQPCUSTs.FirstOrDefault(s => s.CUCUST == equipment.TRCSGN && s.CUCNTC == equipment.TRCNTC);
 
                 if (consignor != null)
                 {
@@ -729,13 +729,13 @@ namespace EvviLin.Controllers
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Odometer</td><td>" + equipment.TRODMT.ToString() + "</td></tr>";
                 if (equipment.TRSAL_ > 0)
                 {
-                    var sale = this.jq.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
+                    var sale = this.context.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>" + WebUtility.HtmlEncode(sale.SACITY + ", " + sale.SAST) + "</td></tr>";
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>" + String.Format("{0:M/d/yyyy}", sale.SASLDT) + "</td></tr>";
                 }
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>" + String.Format("{0:C}", equipment.TRPRCE) + "</td></tr>";
-                jq.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
-                foreach (EQUIPMENT_SPEC eqSpec in jq.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
+                context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
+                foreach (EQUIPMENT_SPEC eqSpec in context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
                 {
                     string specValue = "";
                     if (eqSpec.SPECID.HasValue)
@@ -771,14 +771,14 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<EQUIPMENTSTATUSHISTORY> StatusHistory(int id, int companyId)
         {
-            jq = new EvreVia();
-            return jq.EQUIPMENTSTATUSHISTORies.Where(i => i.EQUIPMENTID == id).OrderByDescending(i => i.ACTIVITYDATE).ThenByDescending(i => i.EQPTRANSTATUSID);
+            context = new EvreVia();
+            return context.EQUIPMENTSTATUSHISTORies.Where(i => i.EQUIPMENTID == id).OrderByDescending(i => i.ACTIVITYDATE).ThenByDescending(i => i.EQPTRANSTATUSID);
         }
 
         private void AddEquipment(int CompanyId, string classId, DB2EquipmentCollection equipments, Db2CustomerRecord customer, Db2CreditorRecord creditor, out string rr, out int eid,
             out int custnum, out int contnum, out int crednum, out int credcont, out string er)
         {
-            this.jq = new EvreVia();
+            this.context = new EvreVia();
 
             ObjectParameter equipId = new ObjectParameter("EQUIPID", typeof(char));
             ObjectParameter customerNumber = new ObjectParameter("CUSTNBROUT", typeof(char));
@@ -790,7 +790,7 @@ namespace EvviLin.Controllers
 
             string xml = Helper.ConvertToXML(equipments);
 
-            this.jq.CRTUPDEQP(Helper.ConvertToXML(equipments), Helper.ConvertToXML(customer), Helper.ConvertToXML(creditor), equipId, customerNumber, contactNumber, creditorNumber, contactNumber2, equipDuplicate, returnResult);
+            this.context.CRTUPDEQP(Helper.ConvertToXML(equipments), Helper.ConvertToXML(customer), Helper.ConvertToXML(creditor), equipId, customerNumber, contactNumber, creditorNumber, contactNumber2, equipDuplicate, returnResult);
             rr = returnResult.Value.ToString();
 
             eid = int.Parse(equipId.Value.ToString().Trim());
@@ -807,15 +807,15 @@ namespace EvviLin.Controllers
                 status.ACTIVITYDATE = DateTime.Now;
                 status.ASSIGNEDUSERID = AuthorizedUser.USERID;
                 status.ENTEREDBYUSERID = AuthorizedUser.USERID;
-                this.jq.EQPTRAN_STATUS.Add(status);
+                this.context.EQPTRAN_STATUS.Add(status);
 
-                this.jq.SaveChanges();
+                this.context.SaveChanges();
 
                 DB2EquipmentCollection equipmentsForStatusUpdate = new DB2EquipmentCollection();
                 equipmentsForStatusUpdate.Add(new DB2Equipment { EquipmentID = eid });
 
                 ObjectParameter returnResultEditStatus = new ObjectParameter("RETURNRSLT", typeof(char));
-                this.jq.EDITEQUIPMENT(Helper.ConvertToXML(equipmentsForStatusUpdate), returnResultEditStatus);
+                this.context.EDITEQUIPMENT(Helper.ConvertToXML(equipmentsForStatusUpdate), returnResultEditStatus);
 
                 er = returnResultEditStatus.Value.ToString();
             }
@@ -841,12 +841,12 @@ namespace EvviLin.Controllers
 
             bool makeTransfer = false;
 
-            jq = new EvreVia();
+            context = new EvreVia();
 
             try
             {
                 DB2Equipment equipment = apiEquipment.DB2Equipment;
-                EQPTRAN eqpTran = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
+                EQPTRAN eqpTran = context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
 
                 equipment.EquipSequence = int.Parse(eqpTran.TRSEQ_.ToString());
                 equipment.EquipUser = AuthorizedUser.USERID.ToString();
@@ -896,7 +896,7 @@ namespace EvviLin.Controllers
 
                 string xml = Helper.ConvertToXML(equipmentRows);
 
-                jq.CRTUPDEQP(Helper.ConvertToXML(equipmentRows), Helper.ConvertToXML(customerRecord), Helper.ConvertToXML(creditorRecord), equipId, customerNumber, contactNumber, creditorNumber, contactNumber2, equipDuplicate, returnResult);
+                context.CRTUPDEQP(Helper.ConvertToXML(equipmentRows), Helper.ConvertToXML(customerRecord), Helper.ConvertToXML(creditorRecord), equipId, customerNumber, contactNumber, creditorNumber, contactNumber2, equipDuplicate, returnResult);
 
                 if (returnResult.Value.ToString().ToLower().Contains("success"))
                 {
@@ -907,7 +907,7 @@ namespace EvviLin.Controllers
                     if (apiEquipment.DB2Equipment.EquipStatus.Trim() != "D")
                     {
                         newId = int.Parse(equipId.Value.ToString());
-                        eqpTran = this.jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == newId);
+                        eqpTran = this.context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == newId);
 
                         if (makeTransfer || eqpTran.TRSEQ_ != oldSeq)
                         {
@@ -951,7 +951,7 @@ namespace EvviLin.Controllers
                     Directory.CreateDirectory(NewFolder);
                 }
 
-                foreach (UPLOAD up in jq.UPLOADs.Where(i => i.EQUIPMENTID == OldId))
+                foreach (UPLOAD up in context.UPLOADs.Where(i => i.EQUIPMENTID == OldId))
                 {
                     string fileName = Path.GetFileName(up.FILEPATH);
                     fileName = fileName.Replace(OldSeq.ToString().Trim(), NewSeq.ToString().Trim());
@@ -969,7 +969,7 @@ namespace EvviLin.Controllers
                     up.EQUIPMENTID = NewId;
                     up.FILEPATH = Path.Combine(NewFolder, fileName);
                 }
-                jq.SaveChanges();
+                context.SaveChanges();
             }
         }
 
@@ -983,12 +983,12 @@ namespace EvviLin.Controllers
                 equipments.Add(new DB2Equipment { EquipmentID = status.EquipmentId });
 
                 ObjectParameter returnResult = new ObjectParameter("RETURNRSLT", typeof(char));
-                jq.EDITEQUIPMENT(Helper.ConvertToXML(equipments), returnResult);
+                context.EDITEQUIPMENT(Helper.ConvertToXML(equipments), returnResult);
 
                 if (string.IsNullOrWhiteSpace(returnResult.Value.ToString()))
                 {
 
-                    this.jq = new EvreVia();
+                    this.context = new EvreVia();
                     DateTime actDate = DateTime.Now;
 
                     if (!String.IsNullOrWhiteSpace(status.ActivityDate))
@@ -1006,10 +1006,10 @@ namespace EvviLin.Controllers
 
                     };
 
-                    this.jq.EQPTRAN_STATUS.Add(newStatus);
-                    this.jq.SaveChanges();
+                    this.context.EQPTRAN_STATUS.Add(newStatus);
+                    this.context.SaveChanges();
 
-                    return Request.CreateResponse(HttpStatusCode.Created, this.jq.STATUS.SingleOrDefault(i => i.STATUSID == status.StatusId));
+                    return Request.CreateResponse(HttpStatusCode.Created, this.context.STATUS.SingleOrDefault(i => i.STATUSID == status.StatusId));
                 }
                 else
                 {
@@ -1040,7 +1040,7 @@ namespace EvviLin.Controllers
             {
                 DB2EquipmentCollection equipments = new DB2EquipmentCollection();
 
-                this.jq = new EvreVia();
+                this.context = new EvreVia();
                 var changes = model.ChangedValues;
 
                 foreach (int equipmentId in model.EquipmentIds)
@@ -1052,7 +1052,7 @@ namespace EvviLin.Controllers
                         EQUIPMENT_SPEC spec = null;
                         int.TryParse(pair.Value.ToString(), out value);
 
-                        spec = this.jq.EQUIPMENT_SPEC.SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.EQUIPMENTFIELDID == fieldId);
+                        spec = this.context.EQUIPMENT_SPEC.SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.EQUIPMENTFIELDID == fieldId);
 
                         int order = 0;
                         int.TryParse(changes["po_" + pair.Key].ToString(), out order);
@@ -1060,7 +1060,7 @@ namespace EvviLin.Controllers
 
                         if (spec == null && value != 0)
                         {
-                            this.jq.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
+                            this.context.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
                             {
                                 EQUIPMENTID = equipmentId,
                                 EQUIPMENTFIELDID = fieldId,
@@ -1071,7 +1071,7 @@ namespace EvviLin.Controllers
                         }
                         else if (spec != null && value == 0 && string.IsNullOrWhiteSpace(spec.OTHER))
                         {
-                            this.jq.EQUIPMENT_SPEC.Remove(spec);
+                            this.context.EQUIPMENT_SPEC.Remove(spec);
                         }
                         else if (spec != null && value != 0)
                         {
@@ -1086,14 +1086,14 @@ namespace EvviLin.Controllers
                     {
                         int fieldId = int.Parse(pair.Key.Replace("other_", ""));
                         EQUIPMENT_SPEC spec = null;
-                        spec = this.jq.EQUIPMENT_SPEC.SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.EQUIPMENTFIELDID == fieldId);
+                        spec = this.context.EQUIPMENT_SPEC.SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.EQUIPMENTFIELDID == fieldId);
 
                         int order = 0;
                         int.TryParse(changes["po_" + pair.Key.Replace("other_", "spec_")].ToString(), out order);
 
                         if (spec == null && pair.Value.ToString() != "")
                         {
-                            this.jq.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
+                            this.context.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
                             {
                                 EQUIPMENTID = equipmentId,
                                 EQUIPMENTFIELDID = fieldId,
@@ -1108,7 +1108,7 @@ namespace EvviLin.Controllers
                         }
                         else if (spec != null && spec.SPECID == null && pair.Value.ToString() == "")
                         {
-                            this.jq.EQUIPMENT_SPEC.Remove(spec);
+                            this.context.EQUIPMENT_SPEC.Remove(spec);
                         }
                         else if (spec != null)
                         {
@@ -1125,14 +1125,14 @@ namespace EvviLin.Controllers
                     {
                         int fieldId = int.Parse(pair.Key.Replace("efield_", ""));
                         EQUIPMENT_SPEC spec = null;
-                        spec = this.jq.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.EQUIPMENTFIELDID == fieldId);
+                        spec = this.context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.EQUIPMENTFIELDID == fieldId);
 
                         int order = 0;
                         int.TryParse(changes["po_" + pair.Key].ToString(), out order);
 
                         if (spec == null && pair.Value.ToString() != "")
                         {
-                            this.jq.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
+                            this.context.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
                             {
                                 EQUIPMENTID = equipmentId,
                                 EQUIPMENTFIELDID = fieldId,
@@ -1143,7 +1143,7 @@ namespace EvviLin.Controllers
                         }
                         else if (spec != null && pair.Value.ToString() == "")
                         {
-                            this.jq.EQUIPMENT_SPEC.Remove(spec);
+                            this.context.EQUIPMENT_SPEC.Remove(spec);
                         }
                         else if (spec != null)
                         {
@@ -1159,14 +1159,14 @@ namespace EvviLin.Controllers
                     {
                         int miscId = int.Parse(pair.Key.Replace("misc_", ""));
                         EQUIPMENT_SPEC spec = null;
-                        spec = this.jq.EQUIPMENT_SPEC.SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.MISCID == miscId);
+                        spec = this.context.EQUIPMENT_SPEC.SingleOrDefault(i => i.EQUIPMENTID == equipmentId && i.MISCID == miscId);
 
                         int order = 0;
                         int.TryParse(changes["po_" + pair.Key].ToString(), out order);
 
                         if (spec == null && pair.Value.ToString() != "")
                         {
-                            this.jq.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
+                            this.context.EQUIPMENT_SPEC.Add(new EQUIPMENT_SPEC
                             {
                                 EQUIPMENTID = equipmentId,
                                 MISCID = miscId,
@@ -1177,7 +1177,7 @@ namespace EvviLin.Controllers
                         }
                         else if (spec != null && pair.Value.ToString() == "")
                         {
-                            this.jq.EQUIPMENT_SPEC.Remove(spec);
+                            this.context.EQUIPMENT_SPEC.Remove(spec);
                         }
                         else if (spec != null)
                         {
@@ -1189,21 +1189,21 @@ namespace EvviLin.Controllers
                             }
                         }
                     }
-                    this.jq.SaveChanges();
+                    this.context.SaveChanges();
 
 
-                    EQUIPMENTSEARCH eqs = this.jq.EQUIPMENTSEARCHes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
+                    EQUIPMENTSEARCH eqs = this.context.EQUIPMENTSEARCHes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
 
                     DB2Equipment eqp = new DB2Equipment { EquipmentID = equipmentId };
 
-                    EQPTRAN trans = this.jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
+                    EQPTRAN trans = this.context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
                     eqp.EquipSequence = int.Parse(trans.TRSEQ_.ToString());
                     eqp.EquipUser = AuthorizedUser.USERID.ToString();
                     equipments.Add(eqp);
 
                 }
                 ObjectParameter returnResult = new ObjectParameter("RETURNRSLT", typeof(char));
-                jq.EDITEQUIPMENT(Helper.ConvertToXML(equipments), returnResult);
+                context.EDITEQUIPMENT(Helper.ConvertToXML(equipments), returnResult);
 
                 return Request.CreateResponse(HttpStatusCode.OK, new { result = returnResult.Value.ToString() });
             }
@@ -1224,17 +1224,17 @@ namespace EvviLin.Controllers
         private string UpdateDescription(int CompanyId, int EquipmentId, bool includeQuotes = false)
         {
             string Descr = "";
-            jq = new EvreVia();
+            context = new EvreVia();
             ObjectParameter results = new ObjectParameter("EQDSC", typeof(char));
-            jq.UPDEQPDESCR(EquipmentId, results);
+            context.UPDEQPDESCR(EquipmentId, results);
 
-            EQPTRAN eqpTrans = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
+            EQPTRAN eqpTrans = context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
             Descr = eqpTrans.TRDESCR;
             if (includeQuotes == true)
             {
-                string type = jq.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE)?.TYCODE;
+                string type = context.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE)?.TYCODE;
 
-                EQUIPMENTVIEW view = jq.EQUIPMENTVIEWs.Where(x => x.EQUIPMENTID == EquipmentId).SingleOrDefault();
+                EQUIPMENTVIEW view = context.EQUIPMENTVIEWs.Where(x => x.EQUIPMENTID == EquipmentId).SingleOrDefault();
                 Descr = Descr + "<br />Quotes: " + eqpTrans.TRLOWQ.ToString() + " - " + eqpTrans.TRHIQU.ToString();
                 Descr = Descr + "<br />Sale Info: #" + view?.SASAL_ + " - " + view?.SACITY.Trim() + ", " + view?.SAST.Trim() + " - " + (view?.SASLDT != null ? view.SASLDT.Value.ToString("MM/dd/yyyy") : "");
                 Descr = Descr + "<br />Notes: " + eqpTrans.TRNOTES;
@@ -1254,7 +1254,7 @@ namespace EvviLin.Controllers
             {
                 decimal seq = 0;
                 decimal.TryParse(searchTerm, out seq);
-                return this.jq.EQUIPMENTVIEWs.Where(i => i.TRSEQ_ == seq).ToList();
+                return this.context.EQUIPMENTVIEWs.Where(i => i.TRSEQ_ == seq).ToList();
 
             }
             catch (Exception ex)
@@ -1276,7 +1276,7 @@ namespace EvviLin.Controllers
 
             try
             {
-                IQueryable<EQUIPMENTSEARCH> srchEqpTrans = this.jq.EQUIPMENTSEARCHes.Where(c => c.TRTYPE == trtype);
+                IQueryable<EQUIPMENTSEARCH> srchEqpTrans = this.context.EQUIPMENTSEARCHes.Where(c => c.TRTYPE == trtype);
 
                 if (sold)
                 {
@@ -1304,7 +1304,7 @@ namespace EvviLin.Controllers
 
                 List<int> ids = srchEqpTrans.Select(e => e.EQUIPMENTID).ToList();
 
-                return this.jq.EQUIPMENTVIEWs.Where(e => ids.Contains(e.EQUIPMENTID)).ToList();
+                return this.context.EQUIPMENTVIEWs.Where(e => ids.Contains(e.EQUIPMENTID)).ToList();
             }
             catch (Exception ex)
             {
@@ -1373,7 +1373,7 @@ namespace EvviLin.Controllers
                 var DbSchema = WebConfigurationManager.AppSettings["DbSchema"];
                 var queryParams = "call " + DbSchema + ".OER0100('" + Helper.ConvertToXML(record1).Replace("'", "''") + "')";
 
-                return this.jq.Database.SqlQuery<AdvancedSearchResult>(queryParams).ToList<AdvancedSearchResult>();
+                return this.context.Database.SqlQuery<AdvancedSearchResult>(queryParams).ToList<AdvancedSearchResult>();
             }
             catch (Exception ex)
             {
@@ -1414,9 +1414,9 @@ namespace EvviLin.Controllers
         [HttpGet]
         public HttpResponseMessage getEditItemInfo(int CompanyId, int EquipmentId)
         {
-            this.jq = new EvreVia();
+            this.context = new EvreVia();
 
-            EQPTRAN equipment = this.jq.EQPTRANs.FirstOrDefault(e => e.EQUIPMENTID == EquipmentId);
+            EQPTRAN equipment = this.context.EQPTRANs.FirstOrDefault(e => e.EQUIPMENTID == EquipmentId);
 
             var resultString = new
             {

@@ -14,9 +14,9 @@ namespace EvviLin.Controllers
         [HttpGet()]
         public List<EQUIPMENTFIELD> GetAll(int id, int companyId)
         {
-            jq = new EvreVia();
-            var eflds = jq.EQUIPMENTFIELDs.Where(i => i.CLASSID == id && i.ACTIVE == "Y").Include(i => i.SPECTYPEs).OrderBy(i => i.ORDERBY).ToList();
-            eflds.ForEach(eqp => eqp.SPECTYPEs.ForEach(st => st.SPECs = jq.SPECs
+            context = new EvreVia();
+            var eflds = context.EQUIPMENTFIELDs.Where(i => i.CLASSID == id && i.ACTIVE == "Y").Include(i => i.SPECTYPEs).OrderBy(i => i.ORDERBY).ToList();
+            eflds.ForEach(eqp => eqp.SPECTYPEs.ForEach(st => st.SPECs = context.SPECs
                                                         .Where(s=>s.SPECTYPEID == st.SPECTYPEID).ToList()
                                                         .Select(t => new SPEC { SPECID = t.SPECID, DESCRIPTION = t.DESCRIPTION, PRINTDESC = t.PRINTDESC, CATEGORYID = t.CATEGORYID,
                                                                         PARENTSPECID = t.PARENTSPECID, ACTIVE = t.ACTIVE, ORDERBY = t.ORDERBY}).ToList()));
@@ -26,18 +26,18 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<QUEUE_EQUIPMENTFIELD> ForList(int id, int queueId, int companyId)
         {
-            jq = new EvreVia();
-            IEnumerable<QUEUE_EQUIPMENTFIELD> qeflds = jq.QUEUE_EQUIPMENTFIELD.Where(i=>i.QUEUEID == queueId).OrderBy(i=>i.ORDERBY);
+            context = new EvreVia();
+            IEnumerable<QUEUE_EQUIPMENTFIELD> qeflds = context.QUEUE_EQUIPMENTFIELD.Where(i=>i.QUEUEID == queueId).OrderBy(i=>i.ORDERBY);
             return qeflds.AsEnumerable().OrderBy(i=>i.ORDERBY);
         }
 
         [HttpGet]
         public IEnumerable<QUEUE_EQUIPMENTFIELD> ForListMulti(int id, [FromUri] int[] queueId, int companyId)
         {
-            jq = new EvreVia();
+            context = new EvreVia();
             if (queueId != null)
             {
-                IEnumerable<QUEUE_EQUIPMENTFIELD> qeflds = jq.QUEUE_EQUIPMENTFIELD
+                IEnumerable<QUEUE_EQUIPMENTFIELD> qeflds = context.QUEUE_EQUIPMENTFIELD
                                                     .Where(i => queueId.Contains(i.QUEUEID))
                                                     .AsEnumerable()
                                                     .GroupBy(x => x.EQUIPMENTFIELD)
@@ -51,7 +51,7 @@ namespace EvviLin.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
     }

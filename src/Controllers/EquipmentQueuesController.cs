@@ -21,8 +21,8 @@ namespace EvviLin.Controllers
         [HttpGet]
         public EQUIPMENTQUEUE Get(int companyId, int id)
         {
-            jq = new EvreVia();
-            EQUIPMENTQUEUE equeue = jq.EQUIPMENTQUEUEs.SingleOrDefault(e => e.QUEUEID == id);
+            context = new EvreVia();
+            EQUIPMENTQUEUE equeue = context.EQUIPMENTQUEUEs.SingleOrDefault(e => e.QUEUEID == id);
             if (equeue == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -32,7 +32,7 @@ namespace EvviLin.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
 
@@ -42,15 +42,15 @@ namespace EvviLin.Controllers
             try
             {
                 //total number of trucks 
-                jq = new EvreVia();
-                int? roleId = jq.USERs.SingleOrDefault(i => i.USERID == userId).ROLEID;
+                context = new EvreVia();
+                int? roleId = context.USERs.SingleOrDefault(i => i.USERID == userId).ROLEID;
                 string sQuery = "call " + dbschema + ".OER0060SQL(" + roleId + "," + (allReps ? "0" : userId.ToString()) + "," + sale.ToString() + ")";
-                int iQueueCount = jq.EQPTRANs.Where(e => e.TRSAL_ == sale && e.TRSTAT != "D" && e.TRSTAT != "E").Count();
+                int iQueueCount = context.EQPTRANs.Where(e => e.TRSAL_ == sale && e.TRSTAT != "D" && e.TRSTAT != "E").Count();
 
                 //EQPTRANs per queue
-                jq.Dispose();
-                jq = new EvreVia();
-                List<EQUIPMENTQUEUE2> qs = jq.Database.SqlQuery<EQUIPMENTQUEUE2>(sQuery).ToList();
+                context.Dispose();
+                context = new EvreVia();
+                List<EQUIPMENTQUEUE2> qs = context.Database.SqlQuery<EQUIPMENTQUEUE2>(sQuery).ToList();
                 if (qs.FirstOrDefault(e => e.QUEUEID == 13) != null) qs.FirstOrDefault(e => e.QUEUEID == 13).EQUIPMENTCOUNT = iQueueCount;
                 return qs;
             }

@@ -13,14 +13,14 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<FIELDGROUP> GetAll(int companyId)
         {
-            jq = new EvreVia();
-            return jq.FIELDGROUPs.AsEnumerable();
+            context = new EvreVia();
+            return context.FIELDGROUPs.AsEnumerable();
         }
 
         [HttpGet]
         public FIELDGROUP Get(int id)
         {
-            FIELDGROUP fieldgroup = jq.FIELDGROUPs.SingleOrDefault(f => f.FIELDGROUPID == id);
+            FIELDGROUP fieldgroup = context.FIELDGROUPs.SingleOrDefault(f => f.FIELDGROUPID == id);
             if (fieldgroup == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -30,7 +30,7 @@ namespace EvviLin.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
     }

@@ -12,12 +12,12 @@ namespace EvviLin.Controllers
     {
         public IEnumerable<QUEUE> GetQueues()
         {
-            return jq.QUEUEs.Where(i=>i.ACTIVE == "Y").OrderBy(i=>i.ORDERBY).AsEnumerable();
+            return context.QUEUEs.Where(i=>i.ACTIVE == "Y").OrderBy(i=>i.ORDERBY).AsEnumerable();
         }
 
         public QUEUE GetQueue(int id)
         {
-            QUEUE queue = jq.QUEUEs.SingleOrDefault(q => q.QUEUEID == id);
+            QUEUE queue = context.QUEUEs.SingleOrDefault(q => q.QUEUEID == id);
             if (queue == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -27,7 +27,7 @@ namespace EvviLin.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
     }

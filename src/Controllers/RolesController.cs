@@ -9,12 +9,12 @@ namespace EvviLin.Controllers
         // GET api/<controller>
         public IEnumerable<ROLE> GetAll(int companyId)
         {
-            return jq.ROLEs;
+            return context.ROLEs;
         }
 
         public IEnumerable<USERROLE> GetUserRoles(int companyId)
         {
-            return jq.USERROLEs.Where(i => i.USERID == AuthorizedUser.USERID);
+            return context.USERROLEs.Where(i => i.USERID == AuthorizedUser.USERID);
         }
     }
 }

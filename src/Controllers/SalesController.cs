@@ -14,10 +14,10 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
+                context = new EvreVia();
                 //[0]Job# | [1]Sale Date | [2]Location | [3]Job Status
                 List<SaleView> sales = new List<SaleView>();
-                jq.EQPSALEs.Where(i => i.SASTFG == "").OrderByDescending(i => i.SADATE).ToList().ForEach(x => sales.Add(new SaleView { SACITY = x.SACITY, SADATE = x.SADATE, SASAL_ = x.SASAL_, SAST = x.SAST }));
+                context.EQPSALEs.Where(i => i.SASTFG == "").OrderByDescending(i => i.SADATE).ToList().ForEach(x => sales.Add(new SaleView { SACITY = x.SACITY, SADATE = x.SADATE, SASAL_ = x.SASAL_, SAST = x.SAST }));
 
                 return sales;
             }
@@ -35,10 +35,10 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
+                context = new EvreVia();
                 DateTime goback = DateTime.Today.AddDays(-14);
                 //[0]Job# | [1]Sale Date | [2]Location | [3]Job Status
-                return jq.EQPSALEs.Where(i => i.SASLDT > goback && i.SASTFG == "").AsEnumerable().Select(i => new Tuple<decimal, string, decimal>(i.SASAL_, i.SACITY, i.SADATE)).OrderBy(i => i.Item1);
+                return context.EQPSALEs.Where(i => i.SASLDT > goback && i.SASTFG == "").AsEnumerable().Select(i => new Tuple<decimal, string, decimal>(i.SASAL_, i.SACITY, i.SADATE)).OrderBy(i => i.Item1);
             }
             catch (Exception ex)
             {

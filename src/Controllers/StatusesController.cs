@@ -13,16 +13,16 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<STATUS> GetAll(int companyId)
         {
-            jq = new EvreVia();
-            return jq.STATUS.Include(i => i.QUEUE).Where(i => i.ACTIVE == "Y").OrderBy(i => i.QUEUE.ORDERBY).ThenBy(i => i.ORDERBY).AsEnumerable();
+            context = new EvreVia();
+            return context.STATUS.Include(i => i.QUEUE).Where(i => i.ACTIVE == "Y").OrderBy(i => i.QUEUE.ORDERBY).ThenBy(i => i.ORDERBY).AsEnumerable();
         }
 
         // GET api/<controller>/5
         [HttpGet]
         public STATUS Get(int id, int companyId)
         {
-            jq = new EvreVia();
-            STATUS status = jq.STATUS.SingleOrDefault(s => s.STATUSID == id);
+            context = new EvreVia();
+            STATUS status = context.STATUS.SingleOrDefault(s => s.STATUSID == id);
             if (status == null)
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -32,7 +32,7 @@ namespace EvviLin.Controllers
 
             protected override void Dispose(bool disposing)
         {
-            jq.Dispose();
+            context.Dispose();
             base.Dispose(disposing);
         }
     }

@@ -9,7 +9,7 @@ namespace EvviLin.Controllers
         public IEnumerable<EQPTYPE> GetAll(int companyId)
         {
 
-            return jq.EQPTYPEs.Where(i => i.TYSTFG.Trim() == "").OrderBy(i => i.TYPE);
+            return context.EQPTYPEs.Where(i => i.TYSTFG.Trim() == "").OrderBy(i => i.TYPE);
         }
     }
 }

@@ -17,26 +17,26 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<USER> GetAll(int companyId)
         {
-            jq = new EvreVia();
-            return jq.USERs.AsEnumerable();
+            context = new EvreVia();
+            return context.USERs.AsEnumerable();
         }
 
 
         [HttpGet]
         public USER GetUser()
         {
-            EvviLin.Models.Central.USER testUser = AuthorizedUser;
+            EvviLin.Models.Central.USER signedInUser = AuthorizedUser;
 
-            return  jq.USERs.SingleOrDefault(i => i.USERID == testUser.USERID);
+            return  context.USERs.SingleOrDefault(i => i.USERID == signedInUser.USERID);
         }
 
         [HttpGet]
         public EvviLin.Models.Central.USER GetBUser()
         {
-            using EvviLin.Models.Central.CentralEntities jqq = new EvviLin.Models.Central.CentralEntities();
-            EvviLin.Models.Central.USER testUser = AuthorizedUser;
+            using EvviLin.Models.Central.CentralEntities central = new EvviLin.Models.Central.CentralEntities();
+            EvviLin.Models.Central.USER signedInUser = AuthorizedUser;
             
-            return jqq.USERs.SingleOrDefault(i => i.USERID == testUser.USERID);
+            return central.USERs.SingleOrDefault(i => i.USERID == signedInUser.USERID);
         }
 
         // GET api/<controller>/5
@@ -45,8 +45,8 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
-                USER user = jq.USERs.Include("ROLE").SingleOrDefault(i => i.USERID == id);
+                context = new EvreVia();
+                USER user = context.USERs.Include("ROLE").SingleOrDefault(i => i.USERID == id);
                 if (user == null)
                 {
                     throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.NotFound));
@@ -76,20 +76,20 @@ namespace EvviLin.Controllers
         {
             try
             {
-                jq = new EvreVia();
+                context = new EvreVia();
                 EvviLin.Models.Central.USER signedInUser = AuthorizedUser;
-                USER user = jq.USERs.SingleOrDefault(i => i.USERID == signedInUser.USERID);
-                EQUIPMENTVIEW equipment = jq.EQUIPMENTVIEWs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
-                ROLE_QUEUE roleQueue = jq.ROLE_QUEUE.FirstOrDefault(i => i.ROLEID == user.ROLEID.Value && i.QUEUEID == equipment.QUEUEID.Value);
+                USER user = context.USERs.SingleOrDefault(i => i.USERID == signedInUser.USERID);
+                EQUIPMENTVIEW equipment = context.EQUIPMENTVIEWs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
+                ROLE_QUEUE roleQueue = context.ROLE_QUEUE.FirstOrDefault(i => i.ROLEID == user.ROLEID.Value && i.QUEUEID == equipment.QUEUEID.Value);
 
                 if (user.ROLEID == 2)
                 {
                     if (equipment.QUEUEID.Value != 1)
                     {
-                        decimal sale = jq.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId).TRSAL_;
-                        if (jq.EQPSALEs.SingleOrDefault(i => i.SASAL_ == sale) != null)
+                        decimal sale = context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId).TRSAL_;
+                        if (context.EQPSALEs.SingleOrDefault(i => i.SASAL_ == sale) != null)
                         {
-                            if (jq.EQPSALEs.SingleOrDefault(i => i.SASAL_ == sale).SACUTOFF <= DateTime.Now)
+                            if (context.EQPSALEs.SingleOrDefault(i => i.SASAL_ == sale).SACUTOFF <= DateTime.Now)
                             {
                                 return "readonly";
                             }
