@@ -78,11 +78,6 @@ namespace EvviLin.Controllers
                 throw new HttpResponseException(resp);
             }
 
-            EvreVia entities = new EvreVia();
-
-            var roles = entities.USERROLEs.Where(r => r.USERID == user.USERID);
-
-
             return user;
         }
 

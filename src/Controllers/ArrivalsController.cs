@@ -101,7 +101,7 @@ namespace EvviLin.Controllers
             try
             {
                 db = new EvreVia();
-                var parmRsltR = new System.Data.Entity.Core.Objects.ObjectParameter("RETURNRSLT", typeof(string));
+                var returnrslt = new System.Data.Entity.Core.Objects.ObjectParameter("RETURNRSLT", typeof(string));
                 var results = new List<object>();
                 int? userId = AuthorizedUser.USERID;
 
@@ -109,11 +109,11 @@ namespace EvviLin.Controllers
                 {
                     foreach (var vehicle in equipment)
                     {
-                        var parmR = vehicle.EquipmentId.ToString() + ",'" + EscapeQuotes(vehicle.VIN) + "','" + vehicle.Year.ToString() + "', '" + EscapeQuotes(vehicle.Make) + "','" + EscapeQuotes(vehicle.AdditionalInformation) + "'," + vehicle.SaleNumber.ToString();
+                        var parameters = vehicle.EquipmentId.ToString() + ",'" + EscapeQuotes(vehicle.VIN) + "','" + vehicle.Year.ToString() + "', '" + EscapeQuotes(vehicle.Make) + "','" + EscapeQuotes(vehicle.AdditionalInformation) + "'," + vehicle.SaleNumber.ToString();
 
-                        db.EQUIPMENT_ARRIVED(parmR, userId, parmRsltR);
+                        db.EQUIPMENT_ARRIVED(parameters, userId, returnrslt);
 
-                        results.Add(new { equipId = vehicle.EquipmentId, result = parmRsltR.Value.ToString() });
+                        results.Add(new { equipId = vehicle.EquipmentId, result = returnrslt.Value.ToString() });
                     }
 
                     return Request.CreateResponse(HttpStatusCode.OK, results);
@@ -135,15 +135,15 @@ namespace EvviLin.Controllers
             try
             {
                 db = new EvreVia();
-                var parmRsltR = new System.Data.Entity.Core.Objects.ObjectParameter("RETURNRSLT", typeof(string));
+                var returnrslt = new System.Data.Entity.Core.Objects.ObjectParameter("RETURNRSLT", typeof(string));
                 var results = new List<object>();
                 int? userId = AuthorizedUser.USERID;
 
-                var parmR = data.EquipmentId.ToString() + ",'" + EscapeQuotes(data.VIN) + "'," + data.Year.ToString() + ", '" + EscapeQuotes(data.Make) + "', '" + EscapeQuotes(data.AdditionalInformation) + "'," + data.SaleNumber.ToString();
+                var parameters = data.EquipmentId.ToString() + ",'" + EscapeQuotes(data.VIN) + "'," + data.Year.ToString() + ", '" + EscapeQuotes(data.Make) + "', '" + EscapeQuotes(data.AdditionalInformation) + "'," + data.SaleNumber.ToString();
 
-                db.EQUIPMENT_ARRIVED(parmR, userId, parmRsltR);
+                db.EQUIPMENT_ARRIVED(parameters, userId, returnrslt);
 
-                results.Add(new { equipId = data.EquipmentId, result = parmRsltR.Value.ToString() });
+                results.Add(new { equipId = data.EquipmentId, result = returnrslt.Value.ToString() });
 
                 return Request.CreateResponse(HttpStatusCode.OK, results);
             }

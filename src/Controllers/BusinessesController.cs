@@ -18,7 +18,6 @@ namespace EvviLin.Controllers
 
         public BUSINESS Get(int id)
         {
-            List<BUSINESS> all = db.BUSINESSes.ToList();
             var business = db.BUSINESSes.SingleOrDefault(b => b.BUSINESSID == id);
 
             if (business == null)

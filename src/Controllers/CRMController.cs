@@ -113,27 +113,26 @@ namespace EvviLin.Controllers
                     rtn = rtn.Replace("{photos}", "<tr><td></td><td></td><td></td><td></td></tr>");
                 }
 
-                var specificiations = @"";
-                specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Serial Number</td><td>{WebUtility.HtmlEncode(equipment.TRSERL.Trim())}</td></tr>";
-                specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Year</td><td>{equipment.TRYEAR.ToString().Trim()}</td></tr>";
-                specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Make</td><td>{WebUtility.HtmlEncode(equipment.TRMAKE.Trim())}</td></tr>";
-                specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Model</td><td>{WebUtility.HtmlEncode(equipment.TRMODL.Trim())}</td></tr>";
-                specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Odometer</td><td>{equipment.TRODMT.ToString()}</td></tr>";
+                var specifications = @"";
+                specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Serial Number</td><td>{WebUtility.HtmlEncode(equipment.TRSERL.Trim())}</td></tr>";
+                specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Year</td><td>{equipment.TRYEAR.ToString().Trim()}</td></tr>";
+                specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Make</td><td>{WebUtility.HtmlEncode(equipment.TRMAKE.Trim())}</td></tr>";
+                specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Model</td><td>{WebUtility.HtmlEncode(equipment.TRMODL.Trim())}</td></tr>";
+                specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Odometer</td><td>{equipment.TRODMT.ToString()}</td></tr>";
                 if (equipment.TRSAL_ > 0)
                 {
                     using (var db = new EvreVia())
                     {
                         var sale = db.EQPSALEs.SingleOrDefault(i => i.SASAL_ == equipment.TRSAL_);
-                        specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>{WebUtility.HtmlEncode($"{sale.SACITY}, {sale.SAST}")}</td></tr>";
-                        specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>{String.Format("{0:M/d/yyyy}", sale.SASLDT)}</td></tr>";
+                        specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Location</td><td>{WebUtility.HtmlEncode($"{sale.SACITY}, {sale.SAST}")}</td></tr>";
+                        specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>{String.Format("{0:M/d/yyyy}", sale.SASLDT)}</td></tr>";
                     }
                 }
-                specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>{String.Format("{0:C}", equipment.TRPRCE)}</td></tr>";
+                specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>{String.Format("{0:C}", equipment.TRPRCE)}</td></tr>";
 
                 //specs
                 using (var db = new EvreVia())
                 {
-                    var specs = db.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
                     foreach (var s in db.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
                     {
                         var value = "";
@@ -152,10 +151,10 @@ namespace EvviLin.Controllers
 
                         var specname = s.EQUIPMENTFIELD != null ? s.EQUIPMENTFIELD.FIELDNAME : "";
 
-                        specificiations += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>{WebUtility.HtmlEncode(specname)}</td><td>{WebUtility.HtmlEncode(value)}</td></tr>";
+                        specifications += $"<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>{WebUtility.HtmlEncode(specname)}</td><td>{WebUtility.HtmlEncode(value)}</td></tr>";
                     }
                 }
-                rtn = rtn.Replace("{specifications}", specificiations);
+                rtn = rtn.Replace("{specifications}", specifications);
 
                 //description
                 rtn = rtn.Replace("{description}", WebUtility.HtmlEncode(GetDescription(companyId, equipmentId)));
@@ -183,8 +182,8 @@ namespace EvviLin.Controllers
         {
             using (var db = new EvreVia())
             {
-                var equipmentId = new System.Data.Entity.Core.Objects.ObjectParameter("EQDSC", typeof(char));
-                db.UPDEQPDESCR(EquipmentId, equipmentId);
+                var descriptionOutput = new System.Data.Entity.Core.Objects.ObjectParameter("EQDSC", typeof(char));
+                db.UPDEQPDESCR(EquipmentId, descriptionOutput);
                 var eqpTrans = db.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
                 string rtn = eqpTrans.TRDESCR;
 

@@ -16,10 +16,10 @@ namespace EvviLin.Controllers
         {
             int SaleNumber = 0;
             decimal typeLow = 0.0M, lotLow = 0.0M, lotHigh = 0.0M;
-            int subRow = 0;
-            if (!int.TryParse(companyId, out subRow))
-                subRow = 3;
-            Boolean reprtOn = reprint != null && reprint.Trim().ToLower() == "on" ? true : false;
+            int companyNumber = 0;
+            if (!int.TryParse(companyId, out companyNumber))
+                companyNumber = 3;
+            Boolean reprintOn = reprint != null && reprint.Trim().ToLower() == "on";
             if (!decimal.TryParse(lotStart, out lotLow)) lotLow = 0.0M;
             if (!decimal.TryParse(lotEnd, out lotHigh)) lotHigh = 0.0M;
             if (!decimal.TryParse(typeStart, out typeLow)) typeLow = 0.0M;
@@ -31,7 +31,7 @@ namespace EvviLin.Controllers
             if (typeLow > 0)
             {
                 cds = (from ei in context.EQUIPMENTINFOes
-                       where ei.SASAL_ == (decimal?)SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
+                       where ei.SASAL_ == SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).ToList();
 
@@ -39,14 +39,14 @@ namespace EvviLin.Controllers
             else
             {
                 cds = (from ei in context.EQUIPMENTINFOes
-                       where ei.SASAL_ == (decimal?)SaleNumber
+                       where ei.SASAL_ == SaleNumber
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).ToList();
             }
             var resp = new HttpResponseMessage();
             if (cds != null && cds.Count > 0)
             {
-                var r = new EvviLin.Reports.ChangeCard(subRow, cds, reprtOn);
+                var r = new EvviLin.Reports.ChangeCard(companyNumber, cds, reprintOn);
 
                 Telerik.Reporting.Processing.ReportProcessor reportProcessor = new Telerik.Reporting.Processing.ReportProcessor();
                 Telerik.Reporting.Processing.RenderingResult result = reportProcessor.RenderReport("PDF", r, null);
@@ -81,7 +81,7 @@ namespace EvviLin.Controllers
             if (typeLow > 0)
             {
                 foundCds = (from ei in context.EQUIPMENTINFOes
-                       where ei.SASAL_ == (decimal?)SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
+                       where ei.SASAL_ == SaleNumber && ei.TRTYPE == typeLow && ei.TRLOT_ >= lotLow && ei.TRLOT_ <= lotHigh
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).Count();
 
@@ -89,7 +89,7 @@ namespace EvviLin.Controllers
             else
             {
                 foundCds = (from ei in context.EQUIPMENTINFOes
-                       where ei.SASAL_ == (decimal?)SaleNumber
+                       where ei.SASAL_ == SaleNumber
                        && (ei.TRSTAT == null || ei.TRSTAT.Trim() == "")
                        select ei).Count();
             }

@@ -569,7 +569,6 @@ namespace EvviLin.Controllers
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>" + String.Format("{0:M/d/yyyy}", sale.SASLDT) + "</td></tr>";
                 }
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>" + String.Format("{0:C}", equipment.TRPRCE) + "</td></tr>";
-                context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
                 foreach (EQUIPMENT_SPEC eqSpec in context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
                 {
                     string specValue = "";
@@ -734,7 +733,6 @@ namespace EvviLin.Controllers
                     specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Date</td><td>" + String.Format("{0:M/d/yyyy}", sale.SASLDT) + "</td></tr>";
                 }
                 specs = specs + "<tr><td style='text-align:right; background-color: #cccccc; color: #ffffff'>Sale Price</td><td>" + String.Format("{0:C}", equipment.TRPRCE) + "</td></tr>";
-                context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId).ToList();
                 foreach (EQUIPMENT_SPEC eqSpec in context.EQUIPMENT_SPEC.Include("EQUIPMENTFIELD").Include("SPEC").Where(i => i.EQUIPMENTID == equipmentId))
                 {
                     string specValue = "";
@@ -775,8 +773,8 @@ namespace EvviLin.Controllers
             return context.EQUIPMENTSTATUSHISTORies.Where(i => i.EQUIPMENTID == id).OrderByDescending(i => i.ACTIVITYDATE).ThenByDescending(i => i.EQPTRANSTATUSID);
         }
 
-        private void AddEquipment(int CompanyId, string classId, DB2EquipmentCollection equipments, Db2CustomerRecord customer, Db2CreditorRecord creditor, out string rr, out int eid,
-            out int custnum, out int contnum, out int crednum, out int credcont, out string er)
+        private void AddEquipment(int CompanyId, string classId, DB2EquipmentCollection equipments, Db2CustomerRecord customer, Db2CreditorRecord creditor, out string result, out int equipmentId,
+            out int custnum, out int contnum, out int crednum, out int credcont, out string editResult)
         {
             this.context = new EvreVia();
 
@@ -784,20 +782,18 @@ namespace EvviLin.Controllers
             ObjectParameter customerNumber = new ObjectParameter("CUSTNBROUT", typeof(char));
             ObjectParameter contactNumber = new ObjectParameter("CNTCNBROUT", typeof(char));
             ObjectParameter creditorNumber = new ObjectParameter("CRDTNBROUT", typeof(char));
-            ObjectParameter contactNumber2 = new ObjectParameter("CRDCNTNBROUT", typeof(char));
+            ObjectParameter creditorContactNumber = new ObjectParameter("CRDCNTNBROUT", typeof(char));
             ObjectParameter equipDuplicate = new ObjectParameter("DUPEQIDSOUT", typeof(char));
             ObjectParameter returnResult = new ObjectParameter("RETURNRESULT", typeof(char));
 
-            string xml = Helper.ConvertToXML(equipments);
+            this.context.CRTUPDEQP(Helper.ConvertToXML(equipments), Helper.ConvertToXML(customer), Helper.ConvertToXML(creditor), equipId, customerNumber, contactNumber, creditorNumber, creditorContactNumber, equipDuplicate, returnResult);
+            result = returnResult.Value.ToString();
 
-            this.context.CRTUPDEQP(Helper.ConvertToXML(equipments), Helper.ConvertToXML(customer), Helper.ConvertToXML(creditor), equipId, customerNumber, contactNumber, creditorNumber, contactNumber2, equipDuplicate, returnResult);
-            rr = returnResult.Value.ToString();
-
-            eid = int.Parse(equipId.Value.ToString().Trim());
+            equipmentId = int.Parse(equipId.Value.ToString().Trim());
             custnum = int.Parse(customerNumber.Value.ToString().Trim());
             contnum = int.Parse(contactNumber.Value.ToString().Trim());
             crednum = int.Parse(creditorNumber.Value.ToString().Trim());
-            credcont = int.Parse(contactNumber2.Value.ToString().Trim());
+            credcont = int.Parse(creditorContactNumber.Value.ToString().Trim());
 
             if (returnResult.Value.ToString().ToLower().Contains("success"))
             {
@@ -812,16 +808,16 @@ namespace EvviLin.Controllers
                 this.context.SaveChanges();
 
                 DB2EquipmentCollection equipmentsForStatusUpdate = new DB2EquipmentCollection();
-                equipmentsForStatusUpdate.Add(new DB2Equipment { EquipmentID = eid });
+                equipmentsForStatusUpdate.Add(new DB2Equipment { EquipmentID = equipmentId });
 
                 ObjectParameter returnResultEditStatus = new ObjectParameter("RETURNRSLT", typeof(char));
                 this.context.EDITEQUIPMENT(Helper.ConvertToXML(equipmentsForStatusUpdate), returnResultEditStatus);
 
-                er = returnResultEditStatus.Value.ToString();
+                editResult = returnResultEditStatus.Value.ToString();
             }
             else
             {
-                er = "";
+                editResult = "";
 
                 StreamWriter sw = new StreamWriter(@"c:\temp\logs\error.txt", true);
                 sw.WriteLine(DateTime.Now.ToString() + ": " + returnResult.Value.ToString());
@@ -889,14 +885,12 @@ namespace EvviLin.Controllers
                 ObjectParameter customerNumber = new ObjectParameter("CUSTNBROUT", typeof(char));
                 ObjectParameter contactNumber = new ObjectParameter("CNTCNBROUT", typeof(char));
                 ObjectParameter creditorNumber = new ObjectParameter("CRDTNBROUT", typeof(char));
-                ObjectParameter contactNumber2 = new ObjectParameter("CRDCNTNBROUT", typeof(char));
+                ObjectParameter creditorContactNumber = new ObjectParameter("CRDCNTNBROUT", typeof(char));
                 ObjectParameter equipDuplicate = new ObjectParameter("DUPEQIDSOUT", typeof(char));
                 ObjectParameter returnResult = new ObjectParameter("RETURNRESULT", typeof(char));
 
 
-                string xml = Helper.ConvertToXML(equipmentRows);
-
-                context.CRTUPDEQP(Helper.ConvertToXML(equipmentRows), Helper.ConvertToXML(customerRecord), Helper.ConvertToXML(creditorRecord), equipId, customerNumber, contactNumber, creditorNumber, contactNumber2, equipDuplicate, returnResult);
+                context.CRTUPDEQP(Helper.ConvertToXML(equipmentRows), Helper.ConvertToXML(customerRecord), Helper.ConvertToXML(creditorRecord), equipId, customerNumber, contactNumber, creditorNumber, creditorContactNumber, equipDuplicate, returnResult);
 
                 if (returnResult.Value.ToString().ToLower().Contains("success"))
                 {
@@ -918,7 +912,7 @@ namespace EvviLin.Controllers
 
                     }
 
-                    return Request.CreateResponse(HttpStatusCode.OK, new { message = returnResult.Value.ToString(), newId = newId, newCustomer = customerNumber.Value, newContact = contactNumber.Value, newCreditor = creditorNumber.Value, newCredContact = contactNumber2.Value, newDescription = newDescription });
+                    return Request.CreateResponse(HttpStatusCode.OK, new { message = returnResult.Value.ToString(), newId = newId, newCustomer = customerNumber.Value, newContact = contactNumber.Value, newCreditor = creditorNumber.Value, newCredContact = creditorContactNumber.Value, newDescription = newDescription });
                 }
                 else
                 {
@@ -1192,8 +1186,6 @@ namespace EvviLin.Controllers
                     this.context.SaveChanges();
 
 
-                    EQUIPMENTSEARCH eqs = this.context.EQUIPMENTSEARCHes.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
-
                     DB2Equipment eqp = new DB2Equipment { EquipmentID = equipmentId };
 
                     EQPTRAN trans = this.context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == equipmentId);
@@ -1225,12 +1217,12 @@ namespace EvviLin.Controllers
         {
             string Descr = "";
             context = new EvreVia();
-            ObjectParameter results = new ObjectParameter("EQDSC", typeof(char));
-            context.UPDEQPDESCR(EquipmentId, results);
+            ObjectParameter descriptionOutput = new ObjectParameter("EQDSC", typeof(char));
+            context.UPDEQPDESCR(EquipmentId, descriptionOutput);
 
             EQPTRAN eqpTrans = context.EQPTRANs.SingleOrDefault(i => i.EQUIPMENTID == EquipmentId);
             Descr = eqpTrans.TRDESCR;
-            if (includeQuotes == true)
+            if (includeQuotes)
             {
                 string type = context.EQPTYPEs.FirstOrDefault(t => t.TYPE == eqpTrans.TRTYPE)?.TYCODE;
 
@@ -1247,9 +1239,6 @@ namespace EvviLin.Controllers
         [HttpGet]
         public IEnumerable<EQUIPMENTVIEW> QuickSearch(int companyId, string searchTerm)
         {
-            Db2AdvancedSearchRecord record = new Db2AdvancedSearchRecord();
-            record.SrchKeyWord = searchTerm;
-
             try
             {
                 decimal seq = 0;
@@ -1322,58 +1311,58 @@ namespace EvviLin.Controllers
         [HttpPost]
         public IEnumerable<object> AdvancedSearch(int companyId, [FromBody] FormDataCollection formData)
         {
-            Db2AdvancedSearchRecord record1 = new Db2AdvancedSearchRecord();
-            decimal num;
+            Db2AdvancedSearchRecord record = new Db2AdvancedSearchRecord();
+            decimal decimalValue;
 
-            int num2;
-            record1.SrchEquipTypeID = int.TryParse(formData.Get("SearchTypeCode"), out num2) ? num2 : 0;
-            record1.SrchEquipClassID = int.TryParse(formData.Get("SearchClass"), out num2) ? num2 : 0;
-            record1.SrchKeyWord = formData.Get("SearchKeyword");
-            record1.SrchSold = formData.Get("SearchSold");
-            record1.SrchSalesRep = formData.Get("SearchSalesRep");
-            record1.SrchFromHorsepower = formData.Get("SearchFromHorsepower");
-            record1.SrchFromLength = formData.Get("SearchFromLength");
-            record1.SrchFromWidth = formData.Get("SearchFromWidth");
-            record1.SrchFromYear = formData.Get("SearchFromYear");
-            record1.SrchToHorsepower = formData.Get("SearchToHorsepower");
-            record1.SrchToLength = formData.Get("SearchToLength");
-            record1.SrchToWidth = formData.Get("SearchToWidth");
-            record1.SrchToYear = formData.Get("SearchToYear");
-            record1.SrchKeyword = formData.Get("SearchKeyword");
-            record1.SrchMake = formData.Get("SearchMake");
-            record1.SrchEngineMake = formData.Get("SearchEngineMake");
-            record1.SrchModel = formData.Get("SearchModel");
-            record1.SrchSleeper = formData.Get("SearchSleeper");
-            record1.SrchSubTypeCode = formData.Get("SearchSubTypeCode");
-            record1.SrchVin = formData.Get("SearchVin");
-            record1.SrchSuspension = formData.Get("SearchSuspension");
-            record1.SrchBuyerName = formData.Get("SearchBuyerName");
-            record1.SrchSellerName = formData.Get("SearchSellerName");
-            record1.SrchFromMileage = decimal.TryParse(formData.Get("SearchFromMileage"), out num) ? num : new decimal(0);
-            record1.SrchToMileage = decimal.TryParse(formData.Get("SearchToMileage"), out num) ? num : new decimal(0);
-            record1.SrchSaleNbr = int.TryParse(formData.Get("SearchSale"), out num2) ? num2 : 0;
-            record1.SrchSaleState = formData.Get("SearchState");
-            DateTime time; record1.SrchSoldFromDate = DateTime.TryParse(formData.Get("SearchBeginDate"), out time) ? DateTime.Parse(formData.Get("SearchBeginDate")) : DateTime.MinValue;
-            record1.SrchSoldtoDate = DateTime.TryParse(formData.Get("SearchEndDate"), out time) ? DateTime.Parse(formData.Get("SearchEndDate")) : DateTime.MaxValue;
-            record1.SrchPriceFrom = decimal.TryParse(formData.Get("SearchBeginPrice"), out num) ? num : new decimal(0);
-            record1.SrchPriceTo = decimal.TryParse(formData.Get("SearchEndPrice"), out num) ? num : new decimal(0);
+            int intValue;
+            record.SrchEquipTypeID = int.TryParse(formData.Get("SearchTypeCode"), out intValue) ? intValue : 0;
+            record.SrchEquipClassID = int.TryParse(formData.Get("SearchClass"), out intValue) ? intValue : 0;
+            record.SrchKeyWord = formData.Get("SearchKeyword");
+            record.SrchSold = formData.Get("SearchSold");
+            record.SrchSalesRep = formData.Get("SearchSalesRep");
+            record.SrchFromHorsepower = formData.Get("SearchFromHorsepower");
+            record.SrchFromLength = formData.Get("SearchFromLength");
+            record.SrchFromWidth = formData.Get("SearchFromWidth");
+            record.SrchFromYear = formData.Get("SearchFromYear");
+            record.SrchToHorsepower = formData.Get("SearchToHorsepower");
+            record.SrchToLength = formData.Get("SearchToLength");
+            record.SrchToWidth = formData.Get("SearchToWidth");
+            record.SrchToYear = formData.Get("SearchToYear");
+            record.SrchKeyword = formData.Get("SearchKeyword");
+            record.SrchMake = formData.Get("SearchMake");
+            record.SrchEngineMake = formData.Get("SearchEngineMake");
+            record.SrchModel = formData.Get("SearchModel");
+            record.SrchSleeper = formData.Get("SearchSleeper");
+            record.SrchSubTypeCode = formData.Get("SearchSubTypeCode");
+            record.SrchVin = formData.Get("SearchVin");
+            record.SrchSuspension = formData.Get("SearchSuspension");
+            record.SrchBuyerName = formData.Get("SearchBuyerName");
+            record.SrchSellerName = formData.Get("SearchSellerName");
+            record.SrchFromMileage = decimal.TryParse(formData.Get("SearchFromMileage"), out decimalValue) ? decimalValue : 0;
+            record.SrchToMileage = decimal.TryParse(formData.Get("SearchToMileage"), out decimalValue) ? decimalValue : 0;
+            record.SrchSaleNbr = int.TryParse(formData.Get("SearchSale"), out intValue) ? intValue : 0;
+            record.SrchSaleState = formData.Get("SearchState");
+            DateTime date; record.SrchSoldFromDate = DateTime.TryParse(formData.Get("SearchBeginDate"), out date) ? DateTime.Parse(formData.Get("SearchBeginDate")) : DateTime.MinValue;
+            record.SrchSoldtoDate = DateTime.TryParse(formData.Get("SearchEndDate"), out date) ? DateTime.Parse(formData.Get("SearchEndDate")) : DateTime.MaxValue;
+            record.SrchPriceFrom = decimal.TryParse(formData.Get("SearchBeginPrice"), out decimalValue) ? decimalValue : 0;
+            record.SrchPriceTo = decimal.TryParse(formData.Get("SearchEndPrice"), out decimalValue) ? decimalValue : 0;
             try
             {
-                foreach (System.Collections.Generic.KeyValuePair<string, string> pair in formData.ToList<System.Collections.Generic.KeyValuePair<string, string>>())
+                foreach (System.Collections.Generic.KeyValuePair<string, string> pair in formData)
                 {
                     if (pair.Key.StartsWith("SearchHeader"))
                     {
-                        record1.Headers.Add(new EvviLin.Models.KeyValuePair<string, string>(pair.Key.Replace("SearchHeader[", "").TrimEnd(new char[] { ']' }), pair.Value));
+                        record.Headers.Add(new EvviLin.Models.KeyValuePair<string, string>(pair.Key.Replace("SearchHeader[", "").TrimEnd(']'), pair.Value));
                     }
                     if (pair.Key.StartsWith("SearchSpecs"))
                     {
-                        record1.Specifications.Add(new EvviLin.Models.KeyValuePair<int, string>(int.Parse(pair.Key.Replace("SearchSpecs[", "").TrimEnd(new char[] { ']' })), pair.Value));
+                        record.Specifications.Add(new EvviLin.Models.KeyValuePair<int, string>(int.Parse(pair.Key.Replace("SearchSpecs[", "").TrimEnd(']')), pair.Value));
                     }
                 }
                 var DbSchema = WebConfigurationManager.AppSettings["DbSchema"];
-                var queryParams = "call " + DbSchema + ".OER0100('" + Helper.ConvertToXML(record1).Replace("'", "''") + "')";
+                var queryParams = "call " + DbSchema + ".OER0100('" + Helper.ConvertToXML(record).Replace("'", "''") + "')";
 
-                return this.context.Database.SqlQuery<AdvancedSearchResult>(queryParams).ToList<AdvancedSearchResult>();
+                return this.context.Database.SqlQuery<AdvancedSearchResult>(queryParams).ToList();
             }
             catch (Exception ex)
             {
@@ -1418,7 +1407,7 @@ namespace EvviLin.Controllers
 
             EQPTRAN equipment = this.context.EQPTRANs.FirstOrDefault(e => e.EQUIPMENTID == EquipmentId);
 
-            var resultString = new
+            var editItemInfo = new
             {
                 Type = equipment.TRTYPE,
                 TypeClass = equipment.CLASSID,
@@ -1433,7 +1422,7 @@ namespace EvviLin.Controllers
                 BuyerContact = ""
             };
 
-            return Request.CreateResponse(HttpStatusCode.OK, resultString);
+            return Request.CreateResponse(HttpStatusCode.OK, editItemInfo);
         }
     }
 }

@@ -33,11 +33,11 @@ namespace EvviLin.Controllers
             var task = req.Content.ReadAsMultipartAsync(provider).
                 ContinueWith<HttpResponseMessage>(o =>
                 {
-                    string file1 = Path.GetFileName(provider.FileData.First().LocalFileName);
+                    string fileName = Path.GetFileName(provider.FileData.First().LocalFileName);
                     UploadFile file = new UploadFile();
                     file.ClassId = classId;
                     file.EquipmentId = equipmentId;
-                    file.File = Convert.ToBase64String(File.ReadAllBytes(rootPath + "/" + file1));
+                    file.File = Convert.ToBase64String(File.ReadAllBytes(rootPath + "/" + fileName));
                     return new HttpResponseMessage()
                     {
                         Content = new StringContent("File uploaded.")
@@ -52,11 +52,11 @@ namespace EvviLin.Controllers
             // a log folder that is missing or not writable leaves the entry out, not the upload
             try
             {
-                StreamWriter file0 = new StreamWriter("c:\\temp\\logs\\photo.txt", true);
-                file0.WriteLine("Reached the upload method");
-                file0.WriteLine(string.Format("CompanyID: {0}", CompanyId));            
-                file0.Close();
-                file0.Dispose();
+                StreamWriter log = new StreamWriter("c:\\temp\\logs\\photo.txt", true);
+                log.WriteLine("Reached the upload method");
+                log.WriteLine(string.Format("CompanyID: {0}", CompanyId));            
+                log.Close();
+                log.Dispose();
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
@@ -92,8 +92,7 @@ namespace EvviLin.Controllers
                 UPLOAD upload = new UPLOAD { EQUIPMENTID = uploadfile.EquipmentId, FILEPATH = filename, ORDERBY = newOrderNum };
                 db.UPLOADs.Add(upload);
                 db.SaveChanges();
-                int uploadId = upload.UPLOADID;
-                uploadfile.UPLOADID = uploadId;
+                uploadfile.UPLOADID = upload.UPLOADID;
 
                 UploadFile uf = new UploadFile(upload.UPLOADID, filename, true);
                 uploadfile.FileUrl = uf.FileUrl;

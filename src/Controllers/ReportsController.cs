@@ -25,7 +25,7 @@ namespace EvviLin.Controllers
             var queue = new EquipmentQueuesController().GetAllQueues(CompanyId, sale, userId, allReps).Where(x => x.QUEUEID == queueId[0]).FirstOrDefault();
             var queueField = new EquipmentFieldsController().ForListMulti(0, queueId, CompanyId).AsEnumerable();
             var equipmentRows = new EquipmentController().GetForQueueMulti(CompanyId, queueId, sale, allReps).AsEnumerable();
-            var Equipment = equipmentRows.Select(e => new EquipmentViewStrings()
+            var equipment = equipmentRows.Select(e => new EquipmentViewStrings()
             {
                 STATUSID = e.STATUSID.ToString(),
                 STATUS = e.STATUS,
@@ -83,7 +83,7 @@ namespace EvviLin.Controllers
                     {
                         string filterField = queueField.ElementAt(i).EQUIPMENTFIELD.ToUpper().Replace("#", "_");
                         string exp = string.Format("{0}.Contains(@0)", filterField);
-                        Equipment = Equipment.AsQueryable().Where(exp, f.ToUpper());
+                        equipment = equipment.AsQueryable().Where(exp, f.ToUpper());
 
                     }
                 }
@@ -95,14 +95,14 @@ namespace EvviLin.Controllers
                 var orderBy = new StringBuilder();
                 foreach (var so in s_split)
                 {
-                    int am = 0;
-                    int.TryParse(so, out am);
-                    var v = queueField.ElementAt(Math.Abs(am)).EQUIPMENTFIELD.ToUpper().Replace("#", "_");
+                    int sortingId = 0;
+                    int.TryParse(so, out sortingId);
+                    var v = queueField.ElementAt(Math.Abs(sortingId)).EQUIPMENTFIELD.ToUpper().Replace("#", "_");
                     var so_type = so.StartsWith("-") ? "DESC" : "ASC";
                     orderBy.Append(string.Format("{0} {1},", v, so_type));
 
                 }
-                Equipment = Equipment.AsQueryable().OrderBy(orderBy.ToString().TrimEnd(','));
+                equipment = equipment.AsQueryable().OrderBy(orderBy.ToString().TrimEnd(','));
             }
             else
             {
@@ -116,12 +116,12 @@ namespace EvviLin.Controllers
                     orderBy.Append(string.Format("{0} {1},", v, so_type));
                 }
 
-                if (orderBy.Length > 0) Equipment = Equipment.AsQueryable().OrderBy(orderBy.ToString().TrimEnd(','));
+                if (orderBy.Length > 0) equipment = equipment.AsQueryable().OrderBy(orderBy.ToString().TrimEnd(','));
             }
             ViewBag.QueueName = queue.QUEUE;
             ViewBag.QueueFields = queueField.ToList();
             
-            ViewBag.Equipment = Equipment.ToList();
+            ViewBag.Equipment = equipment.ToList();
             var pdf = new Rotativa.ViewAsPdf();
             pdf.CustomSwitches = "--print-media-type --footer-left \"Generated on [date] [time]\" --footer-right \" page [page] of [toPage] \" --footer-font-size \" 8 \"";
             return pdf;

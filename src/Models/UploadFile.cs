@@ -81,14 +81,14 @@ namespace EvviLin.Models
             // The query runs when the foreach below enumerates it.
             var uploads = db.UPLOADs.Where(i => i.EQUIPMENTID == equipmentId).OrderBy(i => i.ORDERBY);
 
-            List<UploadFile> UPLOADFILE = new List<UploadFile>();
+            List<UploadFile> files = new List<UploadFile>();
             foreach(var upload in uploads)
             {
 
-                UPLOADFILE.Add(new UploadFile(upload.UPLOADID, upload.FILEPATH));
+                files.Add(new UploadFile(upload.UPLOADID, upload.FILEPATH));
 
             }
-            return UPLOADFILE;
+            return files;
         }
 
     }

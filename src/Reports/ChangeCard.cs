@@ -19,7 +19,7 @@ namespace EvviLin.Reports
         private EvreVia db;
 
         private int _companyId;
-        private List<EQUIPMENTINFO> _equipmentId;
+        private List<EQUIPMENTINFO> _equipmentInfo;
         private bool _reprint;
 
         private Telerik.Reporting.DetailSection detail;
@@ -43,12 +43,12 @@ namespace EvviLin.Reports
             public EQPTYPE type { get; set; }
         }
 
-        public ChangeCard(int CompanyId, List<EQUIPMENTINFO> EquipmentId, bool Reprint)
+        public ChangeCard(int CompanyId, List<EQUIPMENTINFO> EquipmentInfo, bool Reprint)
         {
             InitializeComponent();
 
             _companyId = CompanyId;
-            _equipmentId = EquipmentId;
+            _equipmentInfo = EquipmentInfo;
             _reprint = Reprint;
             db = new EvreVia();
         }
@@ -59,7 +59,7 @@ namespace EvviLin.Reports
             List<Change> changeTable = new List<Change>();
             try
             {
-                var equips = _equipmentId.Select(eq => eq.EQUIPMENTID).ToList();
+                var equips = _equipmentInfo.Select(eq => eq.EQUIPMENTID).ToList();
                 // Ordering by equipment keeps each item's changes together, which the engine merge
                 // below relies on: it starts a new engine card only when the equipment ID changes.
                 var changes = db.SPECCHANGEs.Where(i => equips.Contains(i.EQUIPMENTID)).OrderBy(i => i.EQUIPMENTID).ThenBy(i => i.EQUIPMENTFIELDID).ToList();
@@ -203,7 +203,7 @@ namespace EvviLin.Reports
                 // The inner joins drop any change whose equipment is not in the passed list or
                 // whose TRTYPE has no matching EQPTYPE. TYPEID is cast to decimal to match
                 // TRTYPE's type.
-                var query = changeTable.Join(_equipmentId,
+                var query = changeTable.Join(_equipmentInfo,
                                               s => s.EQUIPMENTID,
                                               ei => ei.EQUIPMENTID,
                                               (s, ei) => new { change = s, eqp = ei })
