@@ -1,7 +1,7 @@
 using System.Net;
 using Xunit;
 
-/// J1-J6: sign-in, default business and sale, businesses, Basic authentication, users.
+/// Sign-in, default business and sale, businesses, Basic authentication, users.
 public class AccountTests : SiteTest
 {
     public AccountTests(SiteFixture site) : base(site) { }

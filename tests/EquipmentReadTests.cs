@@ -2,7 +2,7 @@ using System.Net;
 using System.Text.Json;
 using Xunit;
 
-/// J14, J15, J18-J23, J31: classes, reference lists, fields and specs, queues, equipment reads.
+/// Classes, reference lists, fields and specs, queues, equipment reads.
 public class EquipmentReadTests : SiteTest
 {
     public EquipmentReadTests(SiteFixture site) : base(site) { }

@@ -1,7 +1,7 @@
 using System.Net;
 using Xunit;
 
-/// J10, J25, J33: the item pages and the queue report.
+/// The item pages and the queue report.
 public class PageTests : SiteTest
 {
     public PageTests(SiteFixture site) : base(site) { }

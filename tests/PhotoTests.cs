@@ -1,7 +1,7 @@
 using System.Net;
 using Xunit;
 
-/// J32: photos uploaded, listed and answered.
+/// Photos uploaded, listed and answered.
 public class PhotoTests : SiteTest
 {
     public PhotoTests(SiteFixture site) : base(site) { }

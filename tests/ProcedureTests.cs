@@ -2,7 +2,7 @@ using System.Net;
 using System.Text.Json;
 using Xunit;
 
-/// J8, J13, J20, J24, J26-J29: the jobs that call the DB2 stored procedures.
+/// The jobs that call the DB2 stored procedures.
 public class ProcedureTests : SiteTest
 {
     public ProcedureTests(SiteFixture site) : base(site) { }

@@ -3,7 +3,7 @@ using System.Text;
 using System.Text.Json;
 using Xunit;
 
-/// J11, J30: change cards and the info report through the report renderer stand-in.
+/// Change cards and the info report through the report renderer stand-in.
 public class ReportTests : SiteTest
 {
     public ReportTests(SiteFixture site) : base(site) { }

@@ -2,7 +2,7 @@ using System.Net;
 using System.Text.Json;
 using Xunit;
 
-/// J7, J9, J12, J16, J17: arrivals, buyers, check-in, sales, customers, creditors and consignors.
+/// Arrivals, buyers, check-in, sales, customers, creditors and consignors.
 public class SaleTests : SiteTest
 {
     public SaleTests(SiteFixture site) : base(site) { }
