@@ -4,13 +4,13 @@ using System.Collections;
 namespace EvviLin.Models
 {
     /// <summary>
-    /// Structure/Class to hold AS400 Customer Records [CREDITOR_MASTER]
+    /// Structure/Class to hold AS400 Creditor Records [CREDITOR_MASTER]
     /// </summary>
     [Serializable]
     public class Db2CreditorRecord
     {
         #region I. Data Member Declarations
-        //1. Customer Information
+        //1. Creditor Information
         private int _CreditorNumber = 0;
         private int _CreditorContactNumber = 0;
         /// <summary>
@@ -106,10 +106,10 @@ namespace EvviLin.Models
                               string szCreditorMailingAddress2, string szCreditorMailingCity, string szCreditorMailingState,
                               string szCreditorMailingZipCode, string szCreditorMailingCountry, string szCreditorPhone1, string szCreditorPhone2,
                               string szCreditorPhone3, string szCreditorExpressRegistrationCardNumber, string szCreditorEmailAddress,
-                              string szCreditorStatus, DateTime szCreditorDob, string szCreditorLicenseIDNbr,
+                              string szCreditorStatus, DateTime dtCreditorDob, string szCreditorLicenseIDNbr,
                               string szCreditorDealerFlag, string szCreditorMailFlag, string szCreditorEmailFlag,
-                              bool szNewCreditor, bool szNewContact, int szPermanentBidNbr, string szDealerNumber, string szTaxIDNumber,
-                              string szPromoSource, bool szMakeRecordChangePermanent, string szRecordChangeReason, string szCreditorUser,
+                              bool bNewCreditor, bool bNewContact, int iPermanentBidNbr, string szDealerNumber, string szTaxIDNumber,
+                              string szPromoSource, bool bMakeRecordChangePermanent, string szRecordChangeReason, string szCreditorUser,
                               DateTime dtCreditorDateCreated, DateTime dtCreditorDateUpdated)
         {
             _CreditorRecordStatus = szCreditorRecordStatus;
@@ -131,18 +131,18 @@ namespace EvviLin.Models
             _CreditorExpressRegistrationCardNumber = szCreditorExpressRegistrationCardNumber;
             _CreditorEmailAddress = szCreditorEmailAddress;
             _CreditorStatus = szCreditorStatus;
-            _CreditorDOB = szCreditorDob;
+            _CreditorDOB = dtCreditorDob;
             _CreditorLicenseIDNbr = szCreditorLicenseIDNbr;
             _CreditorDealerFlag = szCreditorDealerFlag;
             _CreditorMailFlag = szCreditorMailFlag;
             _CreditorEmailFlag = szCreditorEmailFlag;
-            _NewCreditor = szNewCreditor;
-            _NewCreditorContact = szNewContact;
-            _CreditorPermanentBidNumber = szPermanentBidNbr;
+            _NewCreditor = bNewCreditor;
+            _NewCreditorContact = bNewContact;
+            _CreditorPermanentBidNumber = iPermanentBidNbr;
             _CreditorDealerNumber = szDealerNumber;
             _CreditorTaxIDNumber = szTaxIDNumber;
             _CreditorPromoSource = szPromoSource;
-            _CreditorMakeRecordChangePermanent = szMakeRecordChangePermanent;
+            _CreditorMakeRecordChangePermanent = bMakeRecordChangePermanent;
             _CreditorRecordChangeReason = szRecordChangeReason;
             _CreditorUser = szCreditorUser;
             _CreditorDateCreated = dtCreditorDateCreated;

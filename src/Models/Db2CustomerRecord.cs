@@ -106,11 +106,11 @@ namespace EvviLin.Models
                               string szCustomerMailingAddress2, string szCustomerMailingCity, string szCustomerMailingState,
                               string szCustomerMailingZipCode, string szCustomerMailingCountry, string szCustomerPhone1, string szCustomerPhone2,
                               string szCustomerPhone3, string szCustomerExpressRegistrationCardNumber, string szCustomerEmailAddress,
-                              string szCustomerStatus, DateTime szCustomerDob, string szCustomerLicenseIDNbr,
+                              string szCustomerStatus, DateTime dtCustomerDob, string szCustomerLicenseIDNbr,
                               string szCustomerDealerFlag, string szCustomerMailFlag, string szCustomerEmailFlag,
-                              bool szNewCustomer, bool szNewContact, int szPermanentBidNbr, string szDealerNumber, string szTaxIDNumber,
+                              bool bNewCustomer, bool bNewContact, int iPermanentBidNbr, string szDealerNumber, string szTaxIDNumber,
                               string szPromoSource, string szCustomerUser,
-                              DateTime dtCustomerDateCreated, DateTime dtCustomerDateUpdated, string szRecordChangeReason, bool szMakeRecordChangePermanent, int dtCustomerSaleNumber)
+                              DateTime dtCustomerDateCreated, DateTime dtCustomerDateUpdated, string szRecordChangeReason, bool bMakeRecordChangePermanent, int iCustomerSaleNumber)
         {
             _CustomerRecordStatus = szCustomerRecordStatus;
             _CustomerNumber = iCustomerNumber;
@@ -131,25 +131,23 @@ namespace EvviLin.Models
             _CustomerExpressRegistrationCardNumber = szCustomerExpressRegistrationCardNumber;
             _CustomerEmailAddress = szCustomerEmailAddress;
             _CustomerStatus = szCustomerStatus;
-            _CustomerDOB = szCustomerDob;
+            _CustomerDOB = dtCustomerDob;
             _CustomerLicenseIDNbr = szCustomerLicenseIDNbr;
             _CustomerDealerFlag = szCustomerDealerFlag;
             _CustomerMailFlag = szCustomerMailFlag;
             _CustomerEmailFlag = szCustomerEmailFlag;
-            _NewCustomer = szNewCustomer;
-            _NewContact = szNewContact;
-            _PermanentBidNumber = szPermanentBidNbr;
+            _NewCustomer = bNewCustomer;
+            _NewContact = bNewContact;
+            _PermanentBidNumber = iPermanentBidNbr;
             _DealerNumber = szDealerNumber;
             _TaxIDNumber = szTaxIDNumber;
             _PromoSource = szPromoSource;
-            _CustomerMakeRecordChangePermanent = szMakeRecordChangePermanent;
+            _CustomerMakeRecordChangePermanent = bMakeRecordChangePermanent;
             _CustomerRecordChangeReason = szRecordChangeReason;
             _CustomerUser = szCustomerUser;
             _CustomerDateCreated = dtCustomerDateCreated;
             _CustomerDateUpdated = dtCustomerDateUpdated;
-            // The parameter prefix suggests a date, but the value is an int and lands in the sale
-            // number.
-            _CustomerSaleNumber = dtCustomerSaleNumber;
+            _CustomerSaleNumber = iCustomerSaleNumber;
         }
         #endregion
 
